@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class Stage_five_highScore : MonoBehaviour {
+
+
+	public GameObject bestScore;
+
+	public GameObject openPrice;
+
+	public GameObject StageNumText;
+
+	// Use this for initialization
+	void Start () {
+		ImageSetting ();
+	}
+	void OnEnable(){
+		ImageSetting ();
+	}
+
+	/// <summary>
+	/// Stage five shows its best score once iOpenStage is above 4 and offers the unlock when it is
+	/// above 3 but not 4. Below that, the button is disabled.
+	/// </summary>
+	public void ImageSetting(){
+		if(hDataManager.getInstance.iOpenStage >4)
+		{	
+			StageNumText.SetActive(true);
+			bestScore.SetActive(true);
+			openPrice.SetActive(false);
+
+			bestScore.GetComponent<UnityEngine.UI.Text>().text
+				= hDataManager.getInstance.iStageFiveMaxScore.ToString();
+			gameObject.GetComponent
+				<UnityEngine.UI.Image> ().sprite
+					= Resources.Load<Sprite> ("UI/0_main/box_challenge_bt_socore");
+		}
+		else if(hDataManager.getInstance.iOpenStage >3)
+		{
+			StageNumText.SetActive(false);
+			bestScore.SetActive(false);
+			openPrice.SetActive(true);
+			gameObject.GetComponent
+				<UnityEngine.UI.Image> ().sprite
+					= Resources.Load<Sprite> ("UI/0_main/box_challenge_bt_unlock");
+		}
+		else
+		{
+			// Only the Button component is disabled. The sprite and child objects keep whatever
+			// state they already had.
+			gameObject.GetComponent<UnityEngine.UI.Button>().enabled = false;
+		}
+	}
+}
