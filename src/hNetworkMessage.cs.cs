@@ -45,6 +45,25 @@ public class hNetworkMessage : MonoBehaviour
         JniMessage(msgKind, num1, 0);
     }
 
+    public enum eMessage
+    {
+        eLink = 112,
+        eAdRequest = 120,
+        eAdDelete = 121,
+        eOnPause = 122,
+        eOnResume = 123,
+        ehasReview = 124,
+        eBillingBuy = 125,
+    }
+
+    public void JniMessage(eMessage msgKind, int num1){
+        JniMessage((int)msgKind, num1, 0);
+    }
+
+    public void JniMessage(eMessage msgKind, int num1, int num2){
+        JniMessage((int)msgKind, num1, num2);
+    }
+
     public void JniMessage(int msgKind , int num1 , int num2 ) {
         string strMsg;
         strMsg = msgKind.ToString() + "|" + num1.ToString() + "|" + num2.ToString();
