@@ -532,12 +532,10 @@ public class InGameButton : MonoBehaviour {
 		hDataManager.getInstance.iStageLevel = 1;
 		hDataManager.getInstance.fLeftTime = 40f;
 		hDataManager.getInstance.iPurposeScore = 30;
-		hDataManager.getInstance.iGoalCount = 0;
 		hDataManager.getInstance.fRimSpeed = 0.4f;
 
 		switch (hDataManager.getInstance.iStageKind) {
 		case 1:
-			// iGoalCount was set to 0 a few lines above, so every case here adds 0 coins.
 			hDataManager.getInstance.iCoin += (int)(hDataManager.getInstance.iGoalCount * 2 * BonusPercent);
 			break;
 		case 2:
@@ -556,6 +554,7 @@ public class InGameButton : MonoBehaviour {
 			hDataManager.getInstance.iCoin += (int)(hDataManager.getInstance.iGoalCount * 10 * BonusPercent);
 			break;
 		}
+		hDataManager.getInstance.iGoalCount = 0;
 
 		//리뷰 사용
 		hDataManager.getInstance.iReviewCount++;
