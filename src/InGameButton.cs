@@ -392,7 +392,6 @@ public class InGameButton : MonoBehaviour {
 			_ButtonSound.GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Audio/1");
 			_ButtonSound.GetComponent<AudioSource> ().Play ();
 		}
-		hDataManager.getInstance.bIsPopup = false;
 		// 0 returns to the pause popup and keeps the game frozen; 1 closes the pause and resumes
 		// play.
 		if (PopupKind == 0) {
@@ -401,6 +400,7 @@ public class InGameButton : MonoBehaviour {
 			Time.timeScale = 0;
 
 		} else if (PopupKind == 1) {
+			hDataManager.getInstance.bIsPopup = false;
 			pausePanel.gameObject.SetActive (false);
 			pausePopup.gameObject.SetActive (false);
 			Time.timeScale = 1;

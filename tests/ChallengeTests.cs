@@ -112,8 +112,10 @@ namespace Tests
 			Assert.False(BallsManager.Instance._isCatch);
 			Assert.True(Body("Ball_1").velocity.magnitude > 10);
 
-			// No catch while paused.
+			// No catch while paused, also back on the pause popup from the exit confirmation.
 			play.Do("click InGameButton ClickPause", $"touch began {q[0]} {q[1]}");
+			Assert.False(BallsManager.Instance._isCatch);
+			play.Do("click InGameButton PauseExitClick", "click InGameButton ExitNo 0", $"touch began {q[0]} {q[1]}");
 			Assert.False(BallsManager.Instance._isCatch);
 		}
 
