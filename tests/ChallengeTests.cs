@@ -22,7 +22,7 @@ namespace Tests
 			// As StageSelectManager.SelectStartStageBt (the menu is not on this branch yet).
 			Data.iStageKind = kind; Data.iGoalCount = 0; Data.iStageLevel = 1; Data.fLeftTime = 40;
 			Data.iPurposeScore = 30; Data.fRimSpeed = 0.4f; Data.bHighScoreNew = false; Data.diaContinueCount = 1;
-			if (Data.iBallNumUP < 3) { Data.iDestroyBallNum = 2; Data.iDestroyBallNum2 = 4; Data.iDestroyBallNum3 = 6; }
+			Data.iDestroyBallNum = 2; Data.iDestroyBallNum2 = 4; Data.iDestroyBallNum3 = 6;
 			UnityEngine.SceneManagement.SceneManager.LoadScene(4);
 			play.Do("wait 0.1");
 			Assert.Equal(4, Engine.LoadedScene);
@@ -70,8 +70,9 @@ namespace Tests
 			Assert.Contains("TargetText \"30\"", screen);
 			Assert.Contains("ScoreboardLvText \"1\"", screen);
 			Assert.Equal(0.4f, Data.fRimSpeed);
-			Assert.Equal(new[] { "Ball_1", "Ball_3", "Ball_5", "Ball_6", "Ball_7" }, Balls());
-			Assert.Equal("ball3", GameObject.Find("Ball_1").GetComponent<Renderer>().material.mainTexture.name);
+			string[] hidden = { "Ball_" + Data.iDestroyBallNum, "Ball_" + Data.iDestroyBallNum2 };
+			Assert.Equal(Enumerable.Range(1, 7).Select(i => "Ball_" + i).Except(hidden), Balls());
+			Assert.Equal("ball3", GameObject.Find(Balls()[0]).GetComponent<Renderer>().material.mainTexture.name);
 			Assert.Equal("t3", GameObject.Find("IngameBgm").GetComponent<AudioSource>().clip.name);
 			GameObject rim = GameObject.Find("Rim");
 			Assert.Equal("ring2", rim.GetComponent<Renderer>().material.mainTexture.name);
@@ -88,29 +89,30 @@ namespace Tests
 		{
 			Play play = Enter();
 			play.Do("wait 3.1");
-			int[] p = At(play, "Ball_1");
+			string a = Balls()[0], b = Balls()[1];
+			int[] p = At(play, a);
 			play.Do($"touch began {p[0]} {p[1]}", $"touch moved {p[0]} {p[1] + 100}");
-			Assert.Equal(p[1] + 100, At(play, "Ball_1")[1]);
-			int[] q = At(play, "Ball_3");
+			Assert.Equal(p[1] + 100, At(play, a)[1]);
+			int[] q = At(play, b);
 			play.Do($"touch began {q[0]} {q[1]}", $"touch moved {q[0]} {q[1] + 50}");
-			Assert.Equal(q[1], At(play, "Ball_3")[1]);
+			Assert.Equal(q[1], At(play, b)[1]);
 			play.Do($"touch moved {p[0]} {p[1] + 200}", $"touch ended {p[0]} {p[1] + 250}");
-			Assert.True(Body("Ball_1").velocity.magnitude > 10);
+			Assert.True(Body(a).velocity.magnitude > 10);
 
 			// A short swipe only drops the ball; a thrown ball is caught again only after landing.
 			play.Do($"touch began {q[0]} {q[1]}", $"touch ended {q[0]} {q[1]}");
-			Assert.True(Body("Ball_3").velocity.magnitude < 0.01f);
+			Assert.True(Body(b).velocity.magnitude < 0.01f);
 			Assert.False(BallsManager.Instance._isCatch);
-			p = At(play, "Ball_1");
+			p = At(play, a);
 			play.Do($"touch began {p[0]} {p[1]}");
 			Assert.False(BallsManager.Instance._isCatch);
-			play.Do("touch ended 0 0", "hit Ball_1 Land", $"touch began {p[0]} {p[1]}");
+			play.Do("touch ended 0 0", $"hit {a} Land", $"touch began {p[0]} {p[1]}");
 			Assert.True(BallsManager.Instance._isCatch);
 
 			// Crossing mid-screen throws at once.
 			play.Do($"touch moved {p[0]} 700");
 			Assert.False(BallsManager.Instance._isCatch);
-			Assert.True(Body("Ball_1").velocity.magnitude > 10);
+			Assert.True(Body(a).velocity.magnitude > 10);
 
 			// No catch while paused, also back on the pause popup from the exit confirmation.
 			play.Do("click InGameButton ClickPause", $"touch began {q[0]} {q[1]}");
@@ -124,15 +126,15 @@ namespace Tests
 		{
 			Play play = Enter(2, d => d.iStageTwoMaxScore = 4);
 			play.Do("wait 3.1");
-			Shoot(play, "Ball_1");
-			string printed = play.Do("goal Ball_1");
+			Shoot(play, Balls()[0]);
+			string printed = play.Do("goal " + Balls()[0]);
 			Assert.Contains("device: GetCSMessage 505|3|0", printed);
 			Assert.Equal(1, Data.iToTalCleanShot);
 			Assert.Equal("003", Text("ScoreView"));
 			Assert.Equal("scoreboard_info_3point", GameObject.Find("CenterInfo2").GetComponent<Image>().sprite.name);
 			Assert.NotEqual(0, GameObject.Find("Net").GetComponent<Animator>().GetInteger("MotionKind"));
 
-			play.Do("goal Ball_3");
+			play.Do("goal " + Balls()[1]);
 			Assert.Equal(5, Score);
 			Assert.Equal(5, Data.iStageTwoMaxScore);
 			Assert.True(Data.bHighScoreNew);
@@ -144,7 +146,7 @@ namespace Tests
 		public void C4_TheClockStartsWhenThePadOpensBeepsInTheLastTenSecondsAndEndsTheRound()
 		{
 			Play play = Enter();
-			play.Do("goal Ball_1", "wait 1.5");
+			play.Do("goal " + Balls()[0], "wait 1.5");
 			Assert.Equal("40", Text("TimeView"));
 			play.Do("wait 2", "wait 30");
 			Assert.False(Shown("StartBlockPad"));
@@ -234,7 +236,7 @@ namespace Tests
 		public void C8_PauseFreezesTheRoundAndExitPaysTheGoalsAndReturnsToTheMenu()
 		{
 			Play play = Enter(4);
-			play.Do("wait 4", "goal Ball_1", "goal Ball_3");
+			play.Do("wait 4", "goal " + Balls()[0], "goal " + Balls()[1]);
 			string printed = play.Do("click InGameButton ClickPause", "wait 2");
 			Assert.Contains("122|0|0\ndevice: GetCSMessage 121|0|0", printed.Replace("\r", ""));
 			Assert.Equal(0, Time.timeScale);
