@@ -52,5 +52,33 @@ namespace Tests
 			doc.Load(Path.Combine(play.Data, "BasketBallDataSave.xml"));
 			return int.Parse(doc.SelectSingleNode("DataInfo/Data/saveCount").InnerText);
 		}
+	
+		[Fact]
+		public void MakeCommaNumGroupsThousands()
+		{
+			new Play();
+			hDataManager data = hDataManager.getInstance;
+			Assert.Equal(new[] { "7", "999", "1,000", "12,345", "1,234,567" },
+				new[] { 7, 999, 1000, 12345, 1234567 }.Select(data.MakeCommaNum).ToArray());
+		}
+
+		[Fact]
+		public void GiftReadinessComesFromTheSavedReceiptTime()
+		{
+			var play = new Play();
+			System.DateTime now = System.DateTime.Now;
+			(bool, int)[] ready = new[] { now, now.AddMinutes(-11), now.AddMonths(-1) }.Select(t =>
+			{
+				hDataManager data = hDataManager.getInstance;
+				(data.iGiftRecv_Year, data.iGiftRecv_Month, data.iGiftRecv_Day) = (t.Year, t.Month, t.Day);
+				(data.iGiftRecv_hour, data.iGiftRecv_min, data.iGiftRecv_sec) = (t.Hour, t.Minute, t.Second);
+				data.SaveData();
+				play = play.Relaunch();
+				return (hDataManager.getInstance.bIsGiftTime, hDataManager.getInstance.iGiftTime_min);
+			}).ToArray();
+			Assert.False(ready[0].Item1);
+			Assert.Equal((true, 10), ready[1]);
+			Assert.Equal((true, 10), ready[2]);
+		}
 	}
 }
