@@ -17,7 +17,7 @@ namespace Example
 		readonly TextWriter output;
 		Vector2 lastTouch;
 
-		/// <summary>Starts the app from scene 0, as on the device; every earlier object is destroyed.</summary>
+		/// <summary>Starts the app from scene 0 and runs its first frame, as on the device; every earlier object is destroyed.</summary>
 		public Host(string dataPath, TextWriter output)
 		{
 			this.output = output;
@@ -28,6 +28,7 @@ namespace Example
 			AndroidJavaObject.OnCall = call => output.WriteLine("device: " + call);
 			Engine.SceneBuilder = index => { output.WriteLine("scene " + index); Scenes.Build(index); };
 			Engine.LoadSceneNow(0);
+			Engine.Step();
 		}
 
 		public bool Quit { get { return Engine.QuitRequested; } }
