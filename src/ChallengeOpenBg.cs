@@ -34,17 +34,17 @@ public class ChallengeOpenBg : MonoBehaviour {
 			}
 			case 4: {
 				ThemaImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/0_main/challenge_popup_st4");
-				CostText.GetComponent<Text>().text = "30,000";
+				CostText.GetComponent<Text>().text = "50,000";
 				break;
 			}
 			case 5: {
 				ThemaImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/0_main/challenge_popup_st5");
-				CostText.GetComponent<Text>().text = "100,000";
+				CostText.GetComponent<Text>().text = "500,000";
 				break;
 			}
 			case 6: {
 				ThemaImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/0_main/challenge_popup_st6");
-				CostText.GetComponent<Text>().text = "500,000";
+				CostText.GetComponent<Text>().text = "5,000,000";
 				break;
 			}
 		}
