@@ -19,11 +19,8 @@ namespace Tests
 			var play = new Play();
 			play.Do("click AgreeScene agreeUse", "click AgreeScene agreeInfo", "wait 1.2");
 			arrange?.Invoke(Data);
-			// As StageSelectManager.SelectStartStageBt (the menu is not on this branch yet).
-			Data.iStageKind = kind; Data.iGoalCount = 0; Data.iStageLevel = 1; Data.fLeftTime = 40;
-			Data.iPurposeScore = 30; Data.fRimSpeed = 0.4f; Data.bHighScoreNew = false; Data.diaContinueCount = 1;
-			Data.iDestroyBallNum = 2; Data.iDestroyBallNum2 = 4; Data.iDestroyBallNum3 = 6;
-			UnityEngine.SceneManagement.SceneManager.LoadScene(4);
+			Data.iOpenStage = 6; // every stage unlocked
+			play.Do($"click StageSelectManager ShowStage_{kind}_Popup", "click StageSelectManager SelectStartStageBt");
 			play.Do("wait 0.1");
 			Assert.Equal(4, Engine.LoadedScene);
 			return play;
@@ -318,7 +315,7 @@ namespace Tests
 			for (int kind = 1; kind <= 6; kind++)
 			{
 				int level = kind - 1;
-				Play play = Enter(kind, d => { d.iBonusCoinUP = level; d.iOpenStage = 6; });
+				Play play = Enter(kind, d => d.iBonusCoinUP = level);
 				PlayRound(play, 26);
 				Assert.Equal((13 * rates[kind - 1]).ToString(), Text("ResultCoin"));
 				Assert.Equal("+ " + (int)(13 * rates[kind - 1] * extra[level]), Text("ResultBonusCoin"));
