@@ -204,8 +204,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Material : Object
+	public class Material : Object, ICloneable
 	{
+		public object Clone() { return MemberwiseClone(); }
 		public Texture mainTexture;
 	}
 
@@ -228,8 +229,8 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		[NoCopy] readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+		[NoCopy] readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public string playedState;
 		public void SetInteger(string name, int value) { ints[name] = value; }
 		public int GetInteger(string name) { return ints.TryGetValue(name, out int v) ? v : 0; }
