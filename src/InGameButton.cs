@@ -392,7 +392,6 @@ public class InGameButton : MonoBehaviour {
 			_ButtonSound.GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Audio/1");
 			_ButtonSound.GetComponent<AudioSource> ().Play ();
 		}
-		hDataManager.getInstance.bIsPopup = false;
 		// 0 returns to the pause popup and keeps the game frozen; 1 closes the pause and resumes
 		// play.
 		if (PopupKind == 0) {
@@ -401,6 +400,7 @@ public class InGameButton : MonoBehaviour {
 			Time.timeScale = 0;
 
 		} else if (PopupKind == 1) {
+			hDataManager.getInstance.bIsPopup = false;
 			pausePanel.gameObject.SetActive (false);
 			pausePopup.gameObject.SetActive (false);
 			Time.timeScale = 1;
@@ -532,12 +532,10 @@ public class InGameButton : MonoBehaviour {
 		hDataManager.getInstance.iStageLevel = 1;
 		hDataManager.getInstance.fLeftTime = 40f;
 		hDataManager.getInstance.iPurposeScore = 30;
-		hDataManager.getInstance.iGoalCount = 0;
 		hDataManager.getInstance.fRimSpeed = 0.4f;
 
 		switch (hDataManager.getInstance.iStageKind) {
 		case 1:
-			// iGoalCount was set to 0 a few lines above, so every case here adds 0 coins.
 			hDataManager.getInstance.iCoin += (int)(hDataManager.getInstance.iGoalCount * 2 * BonusPercent);
 			break;
 		case 2:
@@ -556,6 +554,7 @@ public class InGameButton : MonoBehaviour {
 			hDataManager.getInstance.iCoin += (int)(hDataManager.getInstance.iGoalCount * 10 * BonusPercent);
 			break;
 		}
+		hDataManager.getInstance.iGoalCount = 0;
 
 		//리뷰 사용
 		hDataManager.getInstance.iReviewCount++;
