@@ -208,7 +208,7 @@ public class matchingOpp : MonoBehaviour
 
     public void StartMultiPlay()
     {
-        StartCoroutine("ChangeScene");
+        StartCoroutine("CreateCoin");
     }
     IEnumerator ChangeScene()
     {
