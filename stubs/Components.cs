@@ -287,9 +287,9 @@ namespace UnityEngine
 		{
 			if (typeof(T) == typeof(GameObject)) return Engine.Prefabs.TryGetValue(path, out GameObject p) ? (T)(Object)p : null;
 			string dir = Path.GetDirectoryName(Path.Combine(Engine.ResourcesFolder, path));
-			string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
-			if (file == null) return null;
 			string name = Path.GetFileName(path);
+			string file = Directory.Exists(dir) ? Directory.GetFiles(dir).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == name) : null;
+			if (file == null) return null;
 			if (typeof(T) == typeof(AudioClip)) return (T)(Object)new AudioClip { name = name };
 			var tex = new Texture2D(0, 0) { name = name };
 			tex.LoadImage(File.ReadAllBytes(file));
