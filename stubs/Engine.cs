@@ -340,6 +340,7 @@ namespace UnityEngine
 		{
 			if (!go.live) return;
 			go.live = false;
+			foreach (Coroutine c in routines.Where(r => r.owner.gameObject == go)) c.done = true;
 			foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
 				if (mb.awoken && mb.enabled) Call(mb, "OnDisable");
 			foreach (Transform child in go.transform.children.ToList()) Deactivate(child.gameObject);
