@@ -15,12 +15,7 @@ namespace Tests
 		/// <summary>A fresh start: the device's messages on the terms screen, then the player agrees and reaches the menu.</summary>
 		static Play Menu(params string[] onTerms)
 		{
-			var play = new Play();
-			play.Do("wait 0.1");
-			D.iRecentDay = DateTime.Now.Day;
-			play.Do(onTerms);
-			play.Do("click AgreeScene agreeUse", "click AgreeScene agreeInfo", "wait 1.2");
-			return play;
+			return Play.Menu(d => d.iRecentDay = DateTime.Now.Day, onTerms);
 		}
 
 		static string Click(Play play, string method, string arg = null)

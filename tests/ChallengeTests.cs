@@ -16,8 +16,7 @@ namespace Tests
 		/// <summary>A fresh player agrees to the terms and starts stage <paramref name="kind"/> from the menu.</summary>
 		static Play Enter(int kind = 1, Action<hDataManager> arrange = null)
 		{
-			var play = new Play();
-			play.Do("click AgreeScene agreeUse", "click AgreeScene agreeInfo", "wait 1.2");
+			Play play = Play.Menu();
 			arrange?.Invoke(Data);
 			Data.iOpenStage = 6; // every stage unlocked
 			play.Do($"click StageSelectManager ShowStage_{kind}_Popup", "click StageSelectManager SelectStartStageBt");

@@ -15,12 +15,7 @@ namespace Tests
 		/// <summary>A fresh start: agrees to the terms and reaches the menu; arrange runs on the terms screen.</summary>
 		static Play Menu(Action<hDataManager> arrange = null)
 		{
-			var play = new Play();
-			play.Do("wait 0.1");
-			D.iRecentDay = DateTime.Now.Day;
-			arrange?.Invoke(D);
-			play.Do("click AgreeScene agreeUse", "click AgreeScene agreeInfo", "wait 1.2");
-			return play;
+			return Play.Menu(d => { d.iRecentDay = DateTime.Now.Day; arrange?.Invoke(d); });
 		}
 
 		static Play Relaunch(Play play)

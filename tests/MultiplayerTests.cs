@@ -18,10 +18,7 @@ namespace Tests
 		/// <summary>A fresh player, arranged as given, agrees to the terms and reaches the main menu.</summary>
 		static Play Menu(Action<hDataManager> arrange = null)
 		{
-			var play = new Play();
-			play.Do("wait 0.1");
-			arrange?.Invoke(Data);
-			play.Do("click AgreeScene agreeUse", "click AgreeScene agreeInfo", "wait 1.2");
+			Play play = Play.Menu(arrange);
 			Assert.Equal(3, Engine.LoadedScene);
 			return play;
 		}

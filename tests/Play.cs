@@ -17,6 +17,17 @@ namespace Tests
 			Host = new Host(Data, output);
 		}
 
+		/// <summary>A fresh player: arrange and the commands run on the terms screen, then the player agrees and reaches the main menu.</summary>
+		public static Play Menu(Action<hDataManager> arrange = null, params string[] onTerms)
+		{
+			var play = new Play();
+			play.Do("wait 0.1");
+			arrange?.Invoke(hDataManager.getInstance);
+			play.Do(onTerms);
+			play.Do("click AgreeScene agreeUse", "click AgreeScene agreeInfo", "wait 1.2");
+			return play;
+		}
+
 		/// <summary>Starts the app again on the same data folder: every object is destroyed.</summary>
 		public Play Relaunch() { return new Play(Data); }
 
