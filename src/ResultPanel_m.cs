@@ -293,7 +293,7 @@ public class ResultPanel_m : MonoBehaviour {
             else if(hDataManager.getInstance.iStageKind == 3)
             {
                 // Stage 3 is five times stage 2. From here on, each level is ten times the one
-                // before.
+                // before, but stage 6's bonus is stage 5's, as MultiManager pays it.
                 if (hDataManager.getInstance.bIsEventTime)
                 {
                     GetCoinText.GetComponent<Text>().text = "20,000";
@@ -481,23 +481,23 @@ public class ResultPanel_m : MonoBehaviour {
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 1)
                     {
-                        getBonusText.GetComponent<Text>().text = "+1000000";
+                        getBonusText.GetComponent<Text>().text = "+100000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 2)
                     {
-                        getBonusText.GetComponent<Text>().text = "+1400000";
+                        getBonusText.GetComponent<Text>().text = "+140000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 3)
                     {
-                        getBonusText.GetComponent<Text>().text = "+2000000";
+                        getBonusText.GetComponent<Text>().text = "+200000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 4)
                     {
-                        getBonusText.GetComponent<Text>().text = "+2600000";
+                        getBonusText.GetComponent<Text>().text = "+260000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 5)
                     {
-                        getBonusText.GetComponent<Text>().text = "+3000000";
+                        getBonusText.GetComponent<Text>().text = "+300000";
                     }
                 }
                 else
@@ -509,23 +509,23 @@ public class ResultPanel_m : MonoBehaviour {
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 1)
                     {
-                        getBonusText.GetComponent<Text>().text = "+500000";
+                        getBonusText.GetComponent<Text>().text = "+50000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 2)
                     {
-                        getBonusText.GetComponent<Text>().text = "+700000";
+                        getBonusText.GetComponent<Text>().text = "+70000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 3)
                     {
-                        getBonusText.GetComponent<Text>().text = "+1000000";
+                        getBonusText.GetComponent<Text>().text = "+100000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 4)
                     {
-                        getBonusText.GetComponent<Text>().text = "+1300000";
+                        getBonusText.GetComponent<Text>().text = "+130000";
                     }
                     else if (hDataManager.getInstance.iBonusCoinUP == 5)
                     {
-                        getBonusText.GetComponent<Text>().text = "+1500000";
+                        getBonusText.GetComponent<Text>().text = "+150000";
                     }
 
                 }

@@ -608,13 +608,13 @@ public class hDataManager : MonoBehaviour {
 			iEventEnd_min       = int.Parse (data.SelectSingleNode ("EventEndMin").InnerText);
 			iEventEnd_sec       = int.Parse (data.SelectSingleNode ("EventEndSec").InnerText);
 			iReviewCount        = int.Parse(data.SelectSingleNode("ReviewCount").InnerText);
+			bIsSound            = bool.Parse (data.SelectSingleNode ("isSound").InnerText);
+			iSaveCount          = int.Parse (data.SelectSingleNode ("saveCount").InnerText);
 			// The bonus event is only considered once ReviewCount reaches 50.
 			if(iReviewCount >= 50)
 				DoubleEventTimeCompare ();
 			else
 				bIsEventTime = false;
-			bIsSound            = bool.Parse (data.SelectSingleNode ("isSound").InnerText);
-			iSaveCount          = int.Parse (data.SelectSingleNode ("saveCount").InnerText);
 
 		} else {	// 이전 Data가 없는 유저
 			iDiamond            = 100;

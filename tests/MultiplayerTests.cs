@@ -283,7 +283,7 @@ namespace Tests
 					{
 						Data.iStageKind = kind; Data.bIsEventTime = eventTime; Data.iBonusCoinUP = level;
 						int win = 2 * Stake[kind - 1] * (eventTime ? 2 : 1);
-						// Stage 6 pays stage 5's bonus amounts (the result panel shows 10 times more).
+						// Stage 6 pays, and shows, stage 5's bonus amounts.
 						int bonus = (kind == 6 ? win / 10 : win) * percent[level] / 100;
 						Data.iCoin = 0;
 						m.GetBettingMoney();
@@ -296,7 +296,7 @@ namespace Tests
 						Assert.Equal(win + bonus, Data.iCoin);
 						Engine.Invoke(result, "SettingOppInfo", null);
 						Assert.Equal(win.ToString("N0", Invariant), Text("GetCoinText"));
-						Assert.Equal("+" + (kind == 6 ? bonus * 10 : bonus), Text("GetBonusText"));
+						Assert.Equal("+" + bonus, Text("GetBonusText"));
 					}
 		}
 
