@@ -16,6 +16,7 @@ namespace Example
 	{
 		readonly TextWriter output;
 		Vector2 lastTouch;
+		bool loaded;
 
 		/// <summary>Starts the app from scene 0 and runs its first frame, as on the device; every earlier object is destroyed.</summary>
 		public Host(string dataPath, TextWriter output)
@@ -24,11 +25,12 @@ namespace Example
 			Engine.Reset();
 			Directory.CreateDirectory(dataPath);
 			Application.persistentDataPath = dataPath;
+			CrossManager.Instance = new CrossManager();
 			AndroidJavaObject.Calls.Clear();
 			AndroidJavaObject.OnCall = call => output.WriteLine("device: " + call);
-			Engine.SceneBuilder = index => { output.WriteLine("scene " + index); Scenes.Build(index); };
+			Engine.SceneBuilder = index => { loaded = true; output.WriteLine("scene " + index); Scenes.Build(index); };
 			Engine.LoadSceneNow(0);
-			Engine.Step();
+			Step();
 		}
 
 		public bool Quit { get { return Engine.QuitRequested; } }
@@ -42,7 +44,7 @@ namespace Example
 				case "click": Click(w[1], w[2], w.Length > 3 ? w[3] : null); break;
 				case "send": Send(w[1], w[2], w.Length > 3 ? w[3] : null); break;
 				case "touch": Touch(w[1], float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture)); break;
-				case "key": Input.keysDown.Add(KeyCode.Escape); Engine.Step(); break;
+				case "key": Input.keysDown.Add(KeyCode.Escape); Step(); break;
 				case "goal": Goal(w[1]); break;
 				case "hit": Hit(w[1], w[2]); break;
 				case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
@@ -51,9 +53,17 @@ namespace Example
 			}
 		}
 
+		/// <summary>One frame; when it loads a scene, that scene's first frame too, as a device draws it before a tap can land.</summary>
+		void Step()
+		{
+			loaded = false;
+			Engine.Step();
+			if (loaded && !Quit) Step();
+		}
+
 		public void Wait(float seconds)
 		{
-			for (int i = (int)Math.Round(seconds * 60); i > 0 && !Quit; i--) Engine.Step();
+			for (int i = (int)Math.Round(seconds * 60); i > 0 && !Quit; i--) Step();
 		}
 
 		/// <summary>A button press on the active object carrying that script.</summary>
@@ -71,7 +81,7 @@ namespace Example
 			object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
 			try { m.Invoke(target, args); }
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-			Engine.Step();
+			Step();
 		}
 
 		/// <summary>The Android side calling a script by object name (UnitySendMessage).</summary>
@@ -81,7 +91,7 @@ namespace Example
 			GameObject go = GameObject.Find(objectName);
 			if (go == null) { output.WriteLine("refused: no object " + objectName); return; }
 			go.SendMessage(method, text);
-			Engine.Step();
+			Step();
 		}
 
 		public void Touch(string phase, float x, float y)
@@ -90,7 +100,7 @@ namespace Example
 			var pos = new Vector2(x, y);
 			Input.touches.Add(new UnityEngine.Touch { position = pos, deltaPosition = p == TouchPhase.Began ? Vector2.zero : pos - lastTouch, phase = p });
 			lastTouch = pos;
-			Engine.Step();
+			Step();
 		}
 
 		GameObject Ball(string name)
@@ -109,7 +119,7 @@ namespace Example
 			Collider c = ball.GetComponent<Collider>();
 			top.SendMessage("OnTriggerEnter", c);
 			top.GetComponentInChildren<GoalInCheck>().SendMessage("OnTriggerEnter", c);
-			Engine.Step();
+			Step();
 		}
 
 		/// <summary>The physics engine: the ball touches the floor, rim or backboard.</summary>
@@ -119,7 +129,7 @@ namespace Example
 			GameObject other = Engine.Objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 			if (ball == null || other == null) return;
 			ball.SendMessage("OnCollisionEnter", new Collision { collider = other.GetComponent<Collider>() });
-			Engine.Step();
+			Step();
 		}
 
 		/// <summary>Prints every active object with its text, sprite and, for balls, screen position.</summary>

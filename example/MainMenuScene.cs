@@ -231,7 +231,7 @@ namespace Example
 			Script<AudioSource>(gift._giftRecvBt);
 			gift._EventTimerBox = Img("EventTimerBox", canvas, null, false).gameObject;
 			Txt("EventTimeText", gift._EventTimerBox);
-			gift._EventDoubleImg = Img("EventDoubleBadge", canvas, null, false).gameObject;
+			gift._EventDoubleImg = m._EventDoubleImg;
 
 			m._GiftRecvpanel = gift._GiftRewardPanel = Obj("GiftRewardPanel", canvas, false);
 			m._GiftRecvPopup = gift._GiftRewardPopup = Obj("GiftRewardPopup", gift._GiftRewardPanel, false);

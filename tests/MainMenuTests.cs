@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -21,9 +22,7 @@ namespace Tests
 		static Play Relaunch(Play play)
 		{
 			D.SaveData();
-			Play next = play.Relaunch();
-			next.Do("wait 0.1");
-			return next;
+			return play.Relaunch();
 		}
 
 		static void SetEventEnd(DateTime end)
@@ -194,17 +193,34 @@ namespace Tests
 			var play = Menu(d => d.iReviewCount = 60);
 			SetEventEnd(DateTime.Now.AddMinutes(10));
 			play = Relaunch(play);
-			string screen = play.Screen();
+			string screen = play.Do("click StageSelectManager MultiWindowSwapBt", "screen");
 			Assert.Contains("EventTimerBox", screen);
 			Assert.Matches("EventTimeText \"9:5\\d\"", screen);
+			Assert.Contains("EventDoubleImgs", screen);
 			Click(play, "Multi_1_Stage");
 			play.Do("send StageSelectManager WaitingRoomShow 1");
 			Assert.Contains("MultiWaitingRewardText \"2,000\"", play.Screen());
 			SetEventEnd(DateTime.Now.AddSeconds(-1));
 			screen = play.Do("wait 0.1", "screen");
 			Assert.DoesNotContain("EventTimerBox", screen);
-			Assert.DoesNotContain("EventDoubleBadge", screen);
+			Assert.DoesNotContain("EventDoubleImgs", screen);
 			Assert.False(D.bIsEventTime);
+
+			// A launch whose pick starts an event keeps the saved sound setting and save count.
+			System.Random saved = UnityEngine.Random.Source;
+			UnityEngine.Random.Source = new Lowest();
+			try
+			{
+				D.bIsSound = false;
+				D.SaveData();
+				string before = File.ReadAllText(Path.Combine(play.Data, "BasketBallDataSave.xml"));
+				play = play.Relaunch();
+				Assert.Matches("EventTimeText \"29:5\\d\"", play.Screen());
+				string after = File.ReadAllText(Path.Combine(play.Data, "BasketBallDataSave.xml"));
+				Assert.Contains("<isSound>False</isSound>", after);
+				Assert.Equal(Regex.Match(before, "<saveCount>\\d+").Value, Regex.Match(after, "<saveCount>\\d+").Value);
+			}
+			finally { UnityEngine.Random.Source = saved; }
 		}
 
 		[Fact]
@@ -282,8 +298,7 @@ namespace Tests
 			Assert.Contains("device: GetCSMessage 301|1000|0", printed);
 			(D.iStageOneMaxScore, D.iStageSixMaxScore, D.iToTalCleanShot, D.iMultiPlayWinCount) = (7, 100, 150, 51);
 			D.SaveData();
-			play = play.Relaunch();
-			printed = play.Do("wait 0.1");
+			printed = play.Relaunch().Started;
 			Assert.DoesNotContain("301|", printed);
 			foreach (string code in new[] { "304|7|0", "303|150|0", "302|51|0", "305|5|0", "305|7|150", "305|8|0", "305|9|0", "305|11|51" })
 				Assert.Contains("device: GetCSMessage " + code, printed);
@@ -321,24 +336,17 @@ namespace Tests
 		public void M18_CrossPromotionShowsEachBannerThenCloses()
 		{
 			var play = Menu();
-			CrossManager.Instance = new CrossManager();
-			try
-			{
-				CrossManager.Instance.Banners.Add(("http://x/b1.png", "com.one"));
-				CrossManager.Instance.Banners.Add(("http://x/missing.png", "com.gone"));
-				CrossManager.Instance.Banners.Add(("http://x/b3.png", "com.three"));
-				byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 3, 0xE8, 0, 0, 3, 0xE8 };
-				File.WriteAllBytes(Path.Combine(play.Data, "b1.png"), png);
-				File.WriteAllBytes(Path.Combine(play.Data, "b3.png"), png);
-				play = Relaunch(play);
-				Image banner = GameObject.Find("CrossBanner").GetComponent<Image>();
-				Assert.Equal((720f, 720f), (banner.rectTransform.sizeDelta.x, banner.rectTransform.sizeDelta.y));
-				Assert.Contains("device: GetCSMessage 103|com.one|99", play.Do("click CrossPopup OnClick"));
-				Assert.Contains("CrossBanner", play.Screen());
-				Assert.Contains("device: GetCSMessage 103|com.three|99", play.Do("click CrossPopup OnClick"));
-				Assert.DoesNotContain("CrossPopup", play.Screen());
-			}
-			finally { CrossManager.Instance = new CrossManager(); }
+			File.WriteAllLines(Path.Combine(play.Data, "crosslist.txt"), new[] { "http://x/b1.png com.one", "http://x/missing.png com.gone", "http://x/b3.png com.three" });
+			byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 3, 0xE8, 0, 0, 3, 0xE8 };
+			File.WriteAllBytes(Path.Combine(play.Data, "b1.png"), png);
+			File.WriteAllBytes(Path.Combine(play.Data, "b3.png"), png);
+			play = Relaunch(play);
+			Image banner = GameObject.Find("CrossBanner").GetComponent<Image>();
+			Assert.Equal((720f, 720f), (banner.rectTransform.sizeDelta.x, banner.rectTransform.sizeDelta.y));
+			Assert.Contains("device: GetCSMessage 103|com.one|99", play.Do("click CrossPopup OnClick"));
+			Assert.Contains("CrossBanner", play.Screen());
+			Assert.Contains("device: GetCSMessage 103|com.three|99", play.Do("click CrossPopup OnClick"));
+			Assert.DoesNotContain("CrossPopup", play.Screen());
 		}
 
 		/// <summary>Random.Range always gives its minimum.</summary>
@@ -352,7 +360,7 @@ namespace Tests
 			try
 			{
 				var play = Menu(d => { d.iMainMenuTapCount = 3; SetEventEnd(DateTime.Now.AddMinutes(10)); });
-				Assert.Contains("MultiTab", play.Screen());
+				Assert.Contains("EventDoubleImgs", play.Screen());
 				Click(play, "ChallengeWindowSwapBt");
 				Assert.DoesNotContain("MultiTab", play.Screen());
 				Click(play, "MultiWindowSwapBt");

@@ -9,12 +9,15 @@ namespace Tests
 	{
 		readonly StringWriter output = new StringWriter();
 		public readonly string Data;
+		/// <summary>What the start printed.</summary>
+		public readonly string Started;
 		public Host Host;
 
 		public Play(string data = null)
 		{
 			Data = data ?? Path.Combine(Path.GetTempPath(), "bb-" + Guid.NewGuid().ToString("N"));
 			Host = new Host(Data, output);
+			Started = output.ToString();
 		}
 
 		/// <summary>A fresh player: arrange and the commands run on the terms screen, then the player agrees and reaches the main menu.</summary>
