@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -213,12 +212,11 @@ namespace Tests
 			{
 				D.bIsSound = false;
 				D.SaveData();
-				string before = File.ReadAllText(Path.Combine(play.Data, "BasketBallDataSave.xml"));
+				int saves = SaveDataTests.SavedCount(play);
 				play = play.Relaunch();
 				Assert.Matches("EventTimeText \"29:5\\d\"", play.Screen());
-				string after = File.ReadAllText(Path.Combine(play.Data, "BasketBallDataSave.xml"));
-				Assert.Contains("<isSound>False</isSound>", after);
-				Assert.Equal(Regex.Match(before, "<saveCount>\\d+").Value, Regex.Match(after, "<saveCount>\\d+").Value);
+				Assert.Contains("<isSound>False</isSound>", File.ReadAllText(Path.Combine(play.Data, "BasketBallDataSave.xml")));
+				Assert.Equal(saves, SaveDataTests.SavedCount(play));
 			}
 			finally { UnityEngine.Random.Source = saved; }
 		}

@@ -46,7 +46,7 @@ namespace Tests
 			Assert.Equal(saves + 1, SavedCount(play));
 		}
 
-		static int SavedCount(Play play)
+		internal static int SavedCount(Play play)
 		{
 			var doc = new System.Xml.XmlDocument();
 			doc.Load(Path.Combine(play.Data, "BasketBallDataSave.xml"));
