@@ -219,12 +219,11 @@ public class BallScript : MonoBehaviour
         {
             if (_ballDrag)
             {
-                // Crossing mid-screen fires the shot at once; this path keeps raw pixel Y, unlike
-                // the Ended path, so the same height yields a different distance on screens not
-                // 1280 high.
+                // Crossing mid-screen fires the shot at once, with Y normalised as on the Ended
+                // path.
                 if (pos.y >= winSizeY * 0.5f || hDataManager.getInstance.bIsPopup)
                 {
-                    _throwPosition = pos;
+                    _throwPosition = new Vector3(pos.x, (pos.y / Screen.height) * 1280.0f, pos.z);
                     this.ballShoot();
                 }
                 else
@@ -295,9 +294,10 @@ public class BallScript : MonoBehaviour
         this._ballCollider.enabled = true;
 
         // Too short or downward swipes just release the ball with a tiny forward nudge and no
-        // shot.
+        // shot; their swipe history is cleared so the next shot starts fresh.
         if (distance <= 0.1f)
         {
+            for (int i = 0; i < 10; i++) _saveDeltaPos[i].z = -1.0f;
             BallsManager.Instance._isCatch = false;
             this._rigidbody.velocity = Quaternion.Euler(new Vector3(0, 0, 0)) * Vector3.forward * 0.005f;
             return;
@@ -353,9 +353,9 @@ public class BallScript : MonoBehaviour
             _Audio.Play();
         }
 
-        // Launch 63 degrees upward. Scaling by Time.deltaTime makes speed depend on the frame time
-        // of the release frame.
-        this._rigidbody.velocity = Quaternion.Euler(new Vector3(-63.0f, 0, 0)) * Vector3.forward * (ShootBasePower + distance) * Time.deltaTime * 50.0f;
+        // Launch 63 degrees upward, at the speed a 60 fps frame gives, whatever the release frame's
+        // time.
+        this._rigidbody.velocity = Quaternion.Euler(new Vector3(-63.0f, 0, 0)) * Vector3.forward * (ShootBasePower + distance) * (1.0f / 60.0f) * 50.0f;
         _isThrowing = true;
         _isBackSpin = true;
         BallsManager.Instance._isCatch = false;

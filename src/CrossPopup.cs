@@ -31,6 +31,11 @@ public class CrossPopup : MonoBehaviour {
 			if (isExist == true) {
 				if (!CrossManager.Instance.isCrossPush) {
 					if( !loadTextureFromFile(ref _imgButton, path) )	{
+						// An undecodable banner is skipped, so the next call tries the next one.
+						CrossManager.Instance.setCrossIndex (idx + 1);
+						if (idx + 1 >= number) {
+							CrossManager.Instance.setCrossOn (false);
+						}
 						return false;
 					}
 

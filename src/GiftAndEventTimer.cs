@@ -55,10 +55,11 @@ public class GiftAndEventTimer : MonoBehaviour
 			int beforeGiftTime = ((hDataManager.getInstance.iGiftRecv_Day*24 + hDataManager.getInstance.iGiftRecv_hour)*3600) +
 				(hDataManager.getInstance.iGiftRecv_min*60) + hDataManager.getInstance.iGiftRecv_sec;
 
-			// Uses the same day-of-month scale as the saved time, so the gap is only right within
-			// one month. Across a month boundary the difference goes negative and the gift stays
-			// locked.
+			// Uses the same day-of-month scale as the saved time. After the month turns, the days of
+			// the month of the receipt are added, so the gap stays right across the boundary.
 			int currentTime = ((DateTime.Now.Day*24) + DateTime.Now.Hour)*3600 + (DateTime.Now.Minute*60) + DateTime.Now.Second;
+			if(DateTime.Now.Month != hDataManager.getInstance.iGiftRecv_Month)
+				currentTime += DateTime.DaysInMonth(hDataManager.getInstance.iGiftRecv_Year, hDataManager.getInstance.iGiftRecv_Month)*24*3600;
 			
 			// Ten minutes have passed, so the gift is made receivable and the countdown stops
 			// until it is received.

@@ -318,9 +318,6 @@ public class InGameButton : MonoBehaviour {
 			_ButtonSound.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Audio/10");
 			_ButtonSound.GetComponent<AudioSource>().Play ();
 		}
-		// Retry stops the countdown right away, so closing this popup back to the game with
-		// ExitNo(0) leaves the clock stopped.
-		hDataManager.getInstance.bTimeCountStart = false;
 		pausePanel.gameObject.SetActive (true);
 		pausePopup.gameObject.SetActive (false);
 		RealExitPopup.gameObject.SetActive (false);
@@ -493,6 +490,9 @@ public class InGameButton : MonoBehaviour {
 			_ButtonSound.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Audio/1");
 			_ButtonSound.GetComponent<AudioSource>().Play ();
 		}
+		// Confirming the retry stops the countdown, so the clock waits for the new round's start
+		// block; cancelling the popup leaves it running.
+		hDataManager.getInstance.bTimeCountStart = false;
 		hDataManager.getInstance.iStageLevel = 1;
 		hDataManager.getInstance.fLeftTime = 40f;
 		hDataManager.getInstance.iPurposeScore = 30;
@@ -745,24 +745,23 @@ public class InGameButton : MonoBehaviour {
 	public void BuyPopupClose(){
 		if (hDataManager.getInstance.bIsSound == true) {
 			_ButtonSound.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Audio/1");
+			_ButtonSound.GetComponent<AudioSource>().Play ();
 		}
-		// Play runs even with sound off; the clip assigned earlier stays on the source.
-		_ButtonSound.GetComponent<AudioSource>().Play ();
 		_DiaLackPanel.gameObject.SetActive (false);
 	}
 	public void DiaLackPopupYes(){
 		if (hDataManager.getInstance.bIsSound == true) {
 			_ButtonSound.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Audio/1");
+			_ButtonSound.GetComponent<AudioSource>().Play ();
 		}
-		_ButtonSound.GetComponent<AudioSource>().Play ();
 		_DiaLackPopup.SetActive (false);
 		_DiaBuyPopup.SetActive (true);
 	}
 	public void DiaLackPopupNo(){
 		if (hDataManager.getInstance.bIsSound == true) {
 			_ButtonSound.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Audio/1");
+			_ButtonSound.GetComponent<AudioSource>().Play ();
 		}
-		_ButtonSound.GetComponent<AudioSource>().Play ();
 		_DiaLackPanel.gameObject.SetActive (false);
 	}
 	/// <summary>

@@ -52,8 +52,8 @@ public class InputManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This also dispatches touches, so listeners get reports from both Update and FixedUpdate and
-	/// can see the same phase several times per rendered frame.
+	/// This also dispatches touches, so a frame's touches go out from the first of FixedUpdate and
+	/// Update that runs in it; touchFunction skips the rest of that frame's calls.
 	/// </summary>
 	void FixedUpdate() {
 		if (touchEvent == null)
@@ -62,7 +62,14 @@ public class InputManager : MonoBehaviour {
 		touchFunction();
 	}
 
+	int lastTouchFrame = -1;
+
 	void touchFunction() {
+		// Each frame's touches are reported once, however many physics steps the frame runs.
+		if (lastTouchFrame == Time.frameCount)
+			return;
+		lastTouchFrame = Time.frameCount;
+
 		// check for touch
 		if (Input.touchCount > 0) {
 			// Only the first touch is read, so the id passed on is always 0.
@@ -75,9 +82,9 @@ public class InputManager : MonoBehaviour {
 					touchEvent(InputType.FINGER, TouchPhase.Moved, tPos, i);
 				} else if (touch0.phase == TouchPhase.Stationary) {
 					touchEvent(InputType.FINGER, TouchPhase.Stationary, tPos, i);
-				} else if (touch0.phase == TouchPhase.Ended){
-					// Canceled touches match no branch and are never reported.
-					touchEvent(InputType.FINGER, touch0.phase, tPos, i);
+				} else if (touch0.phase == TouchPhase.Ended || touch0.phase == TouchPhase.Canceled){
+					// A canceled touch is reported as its end, so listeners release it.
+					touchEvent(InputType.FINGER, TouchPhase.Ended, tPos, i);
 				}
 			}
 		}

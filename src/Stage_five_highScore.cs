@@ -19,9 +19,11 @@ public class Stage_five_highScore : MonoBehaviour {
 
 	/// <summary>
 	/// Stage five shows its best score once iOpenStage is above 4 and offers the unlock when it is
-	/// above 3 but not 4. Below that, the button is disabled.
+	/// above 3 but not 4. Below that, the button is disabled;
+	/// otherwise it is enabled again.
 	/// </summary>
 	public void ImageSetting(){
+		gameObject.GetComponent<UnityEngine.UI.Button>().enabled = true;
 		if(hDataManager.getInstance.iOpenStage >4)
 		{	
 			StageNumText.SetActive(true);

@@ -20,9 +20,11 @@ public class Stage_four_highScore : MonoBehaviour {
 	
 	/// <summary>
 	/// Stage four shows its best score once iOpenStage is above 3 and offers the unlock when it is
-	/// above 2 but not 3. Below that, the button is disabled.
+	/// above 2 but not 3. Below that, the button is disabled;
+	/// otherwise it is enabled again.
 	/// </summary>
 	public void ImageSetting(){
+		gameObject.GetComponent<UnityEngine.UI.Button>().enabled = true;
 		if(hDataManager.getInstance.iOpenStage >3)
 		{	
 			StageNumText.SetActive(true);

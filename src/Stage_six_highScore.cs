@@ -20,9 +20,11 @@ public class Stage_six_highScore : MonoBehaviour {
 	
 	/// <summary>
 	/// Stage six shows its best score once iOpenStage is above 5 and offers the unlock when it is
-	/// above 4 but not 5. Below that, the button is disabled.
+	/// above 4 but not 5. Below that, the button is disabled;
+	/// otherwise it is enabled again.
 	/// </summary>
 	public void ImageSetting(){
+		gameObject.GetComponent<UnityEngine.UI.Button>().enabled = true;
 		if(hDataManager.getInstance.iOpenStage >5)
 		{	
 			StageNumText.SetActive(true);

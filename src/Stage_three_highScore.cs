@@ -19,9 +19,11 @@ public class Stage_three_highScore : MonoBehaviour {
 	
 	/// <summary>
 	/// Stage three shows its best score once iOpenStage is above 2 and offers the unlock when it is
-	/// above 1 but not 2. Below that, the button is disabled.
+	/// above 1 but not 2. Below that, the button is disabled;
+	/// otherwise it is enabled again.
 	/// </summary>
 	public void ImageSetting(){
+		gameObject.GetComponent<UnityEngine.UI.Button>().enabled = true;
 		if(hDataManager.getInstance.iOpenStage >2)
 		{
 			bestScore.SetActive(true);

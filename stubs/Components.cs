@@ -244,6 +244,7 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float deltaTime = 1f / 60;
 		public static float time;
+		public static int frameCount { get { return Engine.FrameCount; } }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

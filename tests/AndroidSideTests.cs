@@ -68,6 +68,7 @@ namespace Tests
 			Assert.Contains("CoinText \"9,000\"", printed);
 			Assert.Contains("Stage3Bt [box_challenge_bt_socore]", printed);
 			Assert.Contains("BestScore \"40\"", printed);
+			Assert.True(UnityEngine.Object.FindObjectOfType<Stage_three_highScore>().GetComponent<Button>().enabled);
 
 			play = play.Relaunch();
 			play.Do("wait 0.1");

@@ -115,6 +115,28 @@ namespace Tests
 			Assert.False(BallsManager.Instance._isCatch);
 			play.Do("click InGameButton PauseExitClick", "click InGameButton ExitNo 0", $"touch began {q[0]} {q[1]}");
 			Assert.False(BallsManager.Instance._isCatch);
+
+			// A frame's touch reaches the listeners once, however the frame's updates run.
+			int reported = 0;
+			InputManager.Instance.touchEvent += (type, phase, pos, id) => reported++;
+			play.Do("touch ended 0 0");
+			Assert.Equal(1, reported);
+		}
+
+		[Fact]
+		public void CrossingMidScreenThrowsOnAScreenLowerThan1280()
+		{
+			(Screen.width, Screen.height) = (320, 480);
+			try
+			{
+				Play play = Enter();
+				play.Do("wait 3.1");
+				string a = Balls()[0];
+				int[] p = At(play, a);
+				play.Do($"touch began {p[0]} {p[1]}", $"touch moved {p[0]} 250");
+				Assert.True(Body(a).velocity.magnitude > 10);
+			}
+			finally { (Screen.width, Screen.height) = (720, 1280); }
 		}
 
 		[Fact]
@@ -253,6 +275,12 @@ namespace Tests
 			play.Do("click InGameButton PauseExitClick", "click InGameButton ExitNo 1");
 			Assert.Equal(1, Time.timeScale);
 
+			// A cancelled retry confirmation leaves the clock running once play resumes.
+			play.Do("key escape", "click InGameButton PauseRetryClick", "click InGameButton ExitNo 0", "key escape");
+			string left = Text("TimeView");
+			play.Do("wait 2");
+			Assert.NotEqual(left, Text("TimeView"));
+
 			play.Do("key escape", "click InGameButton PauseExitClick", "click InGameButton ExitYes true");
 			Assert.Equal(1010, Data.iCoin);
 			play.Do("wait 0.5");
@@ -352,6 +380,10 @@ namespace Tests
 			int s = Score;
 			play.Do("goal " + b);
 			Assert.Equal(2, Score - s);
+
+			// The dropped swipe's history is gone: the next throw gets full power, (25 + 2) * 50 / 60.
+			Shoot(play, b);
+			Assert.Equal(22.5f, Body(b).velocity.magnitude, 3);
 		}
 	}
 }

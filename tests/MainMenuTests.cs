@@ -467,17 +467,22 @@ namespace Tests
 		[Fact]
 		public void GiftCountdownFromTheLastReceipt()
 		{
-			DateTime last = DateTime.Now.AddSeconds(-125);
-			var play = Menu(d => (d.iGiftRecv_Day, d.iGiftRecv_hour, d.iGiftRecv_min, d.iGiftRecv_sec) = (last.Day, last.Hour, last.Minute, last.Second));
+			void Received(DateTime t) { (D.iGiftRecv_Year, D.iGiftRecv_Month, D.iGiftRecv_Day, D.iGiftRecv_hour, D.iGiftRecv_min, D.iGiftRecv_sec) = (t.Year, t.Month, t.Day, t.Hour, t.Minute, t.Second); }
+			var play = Menu(d => Received(DateTime.Now.AddSeconds(-125)));
 			string screen = play.Screen();
 			Assert.Matches("GiftTime \"07:5[45]\"", screen);
 			Assert.DoesNotContain("GiftRecvBt", screen);
-			last = DateTime.Now.AddSeconds(-600);
-			(D.iGiftRecv_Day, D.iGiftRecv_hour, D.iGiftRecv_min, D.iGiftRecv_sec) = (last.Day, last.Hour, last.Minute, last.Second);
+			Received(DateTime.Now.AddSeconds(-600));
 			screen = play.Do("wait 0.1", "screen");
 			Assert.True(D.bIsGiftTime);
 			Assert.Contains("GiftRecvBt", screen);
 			Assert.DoesNotContain("GiftTimeFrame", screen);
+
+			// Received eleven minutes before this month began: ready, however the month turned.
+			D.bIsGiftTime = false;
+			Received(new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMinutes(-11));
+			play.Do("wait 0.1");
+			Assert.True(D.bIsGiftTime);
 		}
 	}
 }
