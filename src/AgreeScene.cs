@@ -49,16 +49,16 @@ public class AgreeScene : MonoBehaviour
 
                 if (GdprManager.Instance.isGdprIpChecking)
                 {
-                    SceneManager.LoadScene(6);
+                    SceneManager.LoadScene((int)SCENENUM.Scene_Gdpr);
                 }
                 else if (GdprManager.Instance.isGdprPopOn)
                 {
-                    SceneManager.LoadScene(6);
+                    SceneManager.LoadScene((int)SCENENUM.Scene_Gdpr);
                 }
                 else
                 {
                     hDataManager.getInstance.bIsCross = false;
-                    SceneManager.LoadScene(3);
+                    SceneManager.LoadScene((int)SCENENUM.Scene_MainMenu);
                 }
             }
         }

@@ -97,7 +97,7 @@ public class CrossPopup : MonoBehaviour {
 		int idx = CrossManager.Instance.getCrossIndex () - 1;
 		string trackingpackage = CrossManager.Instance.getCrossPackage ( idx );
 
-		hNetworkMessage.getInstance.JniMessageStr(  103, trackingpackage );
+		hNetworkMessage.getInstance.JniMessageStr(  (int)MSG_KIND.MSG_MOREGAME, trackingpackage );
 
 		if (!checkPopupProcess())	{
 			backkey();

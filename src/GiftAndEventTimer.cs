@@ -121,7 +121,7 @@ public class GiftAndEventTimer : MonoBehaviour
 		// Message code 124 is sent only after 50 or more reviews counted.
 		if (hDataManager.getInstance.iReviewCount >= 50)
 		{
-			hNetworkMessage.getInstance.JniMessage(124, 0);
+			hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_SHOWFULLAD, 0);
 		}
 		
 		StartCoroutine("GiftOkBtShowFullAD");

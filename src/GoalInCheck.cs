@@ -320,7 +320,7 @@ public class GoalInCheck : MonoBehaviour
 
         // Tells the native side how many points were scored; sent for every basket regardless of
         // stage kind.
-        hNetworkMessage.getInstance.JniMessage(505, addScore, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_GOALIN, addScore, 0);
     }
 
     // 스코어 보드에 고공 나았을 때 그리기

@@ -602,19 +602,15 @@ public class InGameButton : MonoBehaviour {
 			hNetworkMessage.eMessage.eLink, 0, 0);
 
 	}
-	/// <summary>
-	/// Build index 4 is the in-game scene and 3 is the main menu; these must match the build
-	/// settings order.
-	/// </summary>
 	IEnumerator ReplaceSceneIngame(){
 		yield return new WaitForSeconds(0.4f);
 		hDataManager.getInstance.bIsPopup = false;
-		SceneManager.LoadScene (4);
+		SceneManager.LoadScene ((int)SCENENUM.Scene_InGame);
 	}
 	IEnumerator ReplaceSceneMainMenu(){
 		yield return new WaitForSeconds(0.4f);
 		hDataManager.getInstance.bIsPopup = false;
-		SceneManager.LoadScene (3);
+		SceneManager.LoadScene ((int)SCENENUM.Scene_MainMenu);
 	}
 
 	public void ResultDiaContinue(){

@@ -179,7 +179,7 @@ public class MultiManager : MonoBehaviour {
         }
         // 506 goes out before the payout here, while ResultFindBt sends it after. The payout code
         // reads only local values and does not use the message.
-        hNetworkMessage.getInstance.JniMessage(506, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0, 0);
 
         // FindObjectOfType returns null when the scene holds no GoalInCheck, and reading Score
         // would then throw. Each result button needs one present.
@@ -404,7 +404,7 @@ public class MultiManager : MonoBehaviour {
         // Restored before LoadScene; otherwise scene 3 would start with timeScale still at 0.
         Time.timeScale = 1;
         hDataManager.getInstance.bIsPopup = false;
-        SceneManager.LoadScene(3);
+        SceneManager.LoadScene((int)SCENENUM.Scene_MainMenu);
     }
 
     public void ResultRetryBt()
@@ -476,12 +476,12 @@ public class MultiManager : MonoBehaviour {
             // 500 back, then pays 500, and ends at 0.
             GetBettingMoney();
             hDataManager.getInstance.bSendReMatch = true;
-            hNetworkMessage.getInstance.JniMessage(508, 0, 0);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_RETRY, 0, 0);
             // Unfrozen before loading scene 5 for the same reason: timeScale carries over between
             // scenes.
             Time.timeScale = 1;
             minusMultiPrice();
-            UnityEngine.SceneManagement.SceneManager.LoadScene(5);
+            UnityEngine.SceneManagement.SceneManager.LoadScene((int)SCENENUM.Scene_Multi);
         }
         else
         {
@@ -489,7 +489,7 @@ public class MultiManager : MonoBehaviour {
             hDataManager.getInstance.bSendReMatch = true;
             // This is the request-only path: no payout, no stake change, and the result panel
             // stays up with timeScale still at 0.
-            hNetworkMessage.getInstance.JniMessage(508, 0, 0);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_RETRY, 0, 0);
         }
     }
 
@@ -966,11 +966,11 @@ public class MultiManager : MonoBehaviour {
         
         hDataManager.getInstance.bIsPopup = false;
         Time.timeScale = 1;
-        hNetworkMessage.getInstance.JniMessage(506, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0, 0);
         // Set before LoadScene, so the flag is already in hDataManager when scene 3's objects
         // start.
         hDataManager.getInstance.bMultiReStart = true;
-        UnityEngine.SceneManagement.SceneManager.LoadScene(3);
+        UnityEngine.SceneManagement.SceneManager.LoadScene((int)SCENENUM.Scene_MainMenu);
     }
     
 }

@@ -14,7 +14,7 @@ public class MultiWaitingRoom : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Sent once in Awake, before any Start runs.
-		hNetworkMessage.getInstance.JniMessage(109, 0, 0 );
+		hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIGAME, 0, 0 );
 	}
 	
 	void Start () {

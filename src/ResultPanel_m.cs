@@ -630,7 +630,7 @@ public class ResultPanel_m : MonoBehaviour {
                         hDataManager.getInstance.bRecvReMatch = false;
                         hDataManager.getInstance.bSendReMatch = false;
 
-                        hNetworkMessage.getInstance.JniMessage(506, 0);
+                        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0);
                         FindBt.gameObject.SetActive(true);
                         RetryBt.gameObject.SetActive(false);
                         // The return skips the MultiManager check below, so the buttons set here
@@ -642,7 +642,7 @@ public class ResultPanel_m : MonoBehaviour {
                     {
                         hDataManager.getInstance.bRecvReMatch = false;
                         hDataManager.getInstance.bSendReMatch = false;
-                        hNetworkMessage.getInstance.JniMessage(506, 0);
+                        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0);
                         FindBt.gameObject.SetActive(true);
                         RetryBt.gameObject.SetActive(false);
                         return;
@@ -653,7 +653,7 @@ public class ResultPanel_m : MonoBehaviour {
                     {
                         hDataManager.getInstance.bRecvReMatch = false;
                         hDataManager.getInstance.bSendReMatch = false;
-                        hNetworkMessage.getInstance.JniMessage(506, 0);
+                        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0);
                         FindBt.gameObject.SetActive(true);
                         RetryBt.gameObject.SetActive(false);
                         return;
@@ -664,7 +664,7 @@ public class ResultPanel_m : MonoBehaviour {
                     {
                         hDataManager.getInstance.bRecvReMatch = false;
                         hDataManager.getInstance.bSendReMatch = false;
-                        hNetworkMessage.getInstance.JniMessage(506, 0);
+                        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0);
                         FindBt.gameObject.SetActive(true);
                         RetryBt.gameObject.SetActive(false);
                         return;
@@ -675,7 +675,7 @@ public class ResultPanel_m : MonoBehaviour {
                     {
                         hDataManager.getInstance.bRecvReMatch = false;
                         hDataManager.getInstance.bSendReMatch = false;
-                        hNetworkMessage.getInstance.JniMessage(506, 0);
+                        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0);
                         FindBt.gameObject.SetActive(true);
                         RetryBt.gameObject.SetActive(false);
                         return;
@@ -686,7 +686,7 @@ public class ResultPanel_m : MonoBehaviour {
                     {
                         hDataManager.getInstance.bRecvReMatch = false;
                         hDataManager.getInstance.bSendReMatch = false;
-                        hNetworkMessage.getInstance.JniMessage(506, 0);
+                        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0);
                         FindBt.gameObject.SetActive(true);
                         RetryBt.gameObject.SetActive(false);
                         return;
@@ -723,7 +723,7 @@ public class ResultPanel_m : MonoBehaviour {
         {
             // With no MultiManager in the scene, the panel behaves as after a coin shortfall: it
             // sends 506 and offers search only.
-            hNetworkMessage.getInstance.JniMessage(506, 0);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_EXIT, 0);
             FindBt.gameObject.SetActive(true);
             RetryBt.gameObject.SetActive(false);
         }

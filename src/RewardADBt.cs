@@ -93,6 +93,6 @@ public class RewardADBt : MonoBehaviour {
     {
         hDataManager.getInstance.bIsRewardADLoad = false;
         GetComponent<Button>().interactable = false;
-        hNetworkMessage.getInstance.JniMessage(509, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_REWARDAD_SHOW, 0);
     }
 }

@@ -20,6 +20,6 @@ public class RewardADBt_Main : MonoBehaviour
 		// same ad cannot be requested twice.
 		hDataManager.getInstance.bIsRewardADLoad = false;
 		GetComponent<Button>().interactable = false;
-		hNetworkMessage.getInstance.JniMessage(509, 0);
+		hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_REWARDAD_SHOW, 0);
 	}
 }

@@ -460,7 +460,7 @@ public class StageSelectManager : MonoBehaviour
         startPopupBg.GetComponent<Button>().enabled = false;
         // The scene is loaded by build index, so the build order of scenes has to keep the game
         // scene at index 4.
-        SceneManager.LoadScene(4);
+        SceneManager.LoadScene((int)SCENENUM.Scene_InGame);
     }
     public void ShowStage_1_Popup()
     {
@@ -644,7 +644,7 @@ public class StageSelectManager : MonoBehaviour
                     hDataManager.getInstance.SaveData();
                     // The second argument is the stage number minus 2, so stages 2 to 6 send 0 to
                     // 4.
-                    hNetworkMessage.getInstance.JniMessage(305, 0);
+                    hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_2nd_Thema_open);
                 }
                 else
                 {
@@ -681,7 +681,7 @@ public class StageSelectManager : MonoBehaviour
                     StageFourHighScore.GetComponentInParent<Button>().enabled = true;
                     hDataManager.getInstance.SaveData();
 
-                    hNetworkMessage.getInstance.JniMessage(305, 1);
+                    hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_3rd_Thema_open);
                 }
                 else
                 {
@@ -715,7 +715,7 @@ public class StageSelectManager : MonoBehaviour
                     StageFiveHighScore.GetComponentInParent<Button>().enabled = true;
                     hDataManager.getInstance.SaveData();
 
-                    hNetworkMessage.getInstance.JniMessage(305, 2);
+                    hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_4st_Thema_open);
                 }
                 else
                 {
@@ -749,7 +749,7 @@ public class StageSelectManager : MonoBehaviour
                     StageSixHighScore.GetComponentInParent<Button>().enabled = true;
                     hDataManager.getInstance.SaveData();
 
-                    hNetworkMessage.getInstance.JniMessage(305, 3);
+                    hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_5st_Thema_open);
                 }
                 else
                 {
@@ -780,7 +780,7 @@ public class StageSelectManager : MonoBehaviour
                     StageSixHighScore.ImageSetting();
                     StageSixHighScore.GetComponentInParent<Button>().enabled = true;
                     hDataManager.getInstance.SaveData();
-                    hNetworkMessage.getInstance.JniMessage(305, 4);
+                    hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_6st_Thema_open);
                 }
                 else
                 {
@@ -1452,7 +1452,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.Play();
         }
         // The quit popup sends 122 when it opens and 123 when it is dismissed.
-        hNetworkMessage.getInstance.JniMessage(122, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_SHOWMIDAD, 0, 0);
         _QuitPopupPanel.gameObject.SetActive(true);
 
     }
@@ -1464,7 +1464,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(123, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_HIDEMIDAD, 0, 0);
         _QuitPopupPanel.gameObject.SetActive(false);
     }
 
@@ -1664,7 +1664,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(102, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_YOUTUBE_LINK, 0, 0);
     }
     public void FacebookButton()
     {
@@ -1674,7 +1674,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.Play();
         }
         // The language code goes along with 101.
-        hNetworkMessage.getInstance.JniMessage(101, hDataManager.getInstance.iLanguageCode, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_FACEBOOK_LINK, hDataManager.getInstance.iLanguageCode, 0);
     }
     //////////////////////////////////SlideMenu Call////////////////////////////////
 
@@ -1686,7 +1686,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(104, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_GOOGLELOGIN, 0, 0);
     }
     public void AchieveView()
     {
@@ -1695,7 +1695,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(107, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_VIEW, 0, 0);
            
     }
     public void LeaderBoardView()
@@ -1705,7 +1705,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(108, 0, 0); //  리더보드
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_LEADERBOARD_VIEW, 0, 0); //  리더보드
            
     }
     void AchieveAndLeaderBoardCheck()
@@ -1716,7 +1716,7 @@ public class StageSelectManager : MonoBehaviour
         if (hDataManager.getInstance.iMaxCoin < hDataManager.getInstance.iCoin)
         {
             hDataManager.getInstance.iMaxCoin = hDataManager.getInstance.iCoin;
-            hNetworkMessage.getInstance.JniMessage(301, hDataManager.getInstance.iCoin, 0);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_LEADERBOARD_COINRANK, hDataManager.getInstance.iCoin, 0);
             hDataManager.getInstance.SaveData();
         }
 
@@ -1725,43 +1725,43 @@ public class StageSelectManager : MonoBehaviour
             + hDataManager.getInstance.iStageTwoMaxScore + hDataManager.getInstance.iStageThreeMaxScore 
             + hDataManager.getInstance.iStageFourMaxScore + hDataManager.getInstance.iStageFiveMaxScore;
 
-        hNetworkMessage.getInstance.JniMessage(304, ChallengeScoreSum, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_LEADERBOARD_CHALLENGE_SCORE, ChallengeScoreSum, 0);
 
 
-        hNetworkMessage.getInstance.JniMessage(303, hDataManager.getInstance.iToTalCleanShot, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_LEADERBOARD_CLEANSHOTRANK, hDataManager.getInstance.iToTalCleanShot, 0);
 
-        hNetworkMessage.getInstance.JniMessage(302, hDataManager.getInstance.iMultiPlayWinCount, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_LEADERBOARD_MULTIWIN, hDataManager.getInstance.iMultiPlayWinCount, 0);
 
         // Because of the else, a count of 1000 or more sends only achievement 6 and never 5 in the
         // same call.
         if (hDataManager.getInstance.iToTalCleanShot >= 1000)
         {
-            hNetworkMessage.getInstance.JniMessage(305, 6, 0);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_CleanShot_1000_times, 0);
         }
         else if (hDataManager.getInstance.iToTalCleanShot >= 100)
         {
-            hNetworkMessage.getInstance.JniMessage(305, 5, 0);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_CleanShot_100_times, 0);
         }
 
-        hNetworkMessage.getInstance.JniMessage(305, 7, hDataManager.getInstance.iToTalCleanShot);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_CleanShot_10000_times, hDataManager.getInstance.iToTalCleanShot);
 
 
         // The three win thresholds are independent. For example, 101 wins sends 8, 9 and 10
         // together.
         if (hDataManager.getInstance.iMultiPlayWinCount > 0)
         {
-            hNetworkMessage.getInstance.JniMessage(305, 8);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_MultiWin_1_times);
         }
         if (hDataManager.getInstance.iMultiPlayWinCount > 50)
         {
-            hNetworkMessage.getInstance.JniMessage(305, 9);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_MultiWin_50_times);
         }
         if (hDataManager.getInstance.iMultiPlayWinCount > 100)
         {
-            hNetworkMessage.getInstance.JniMessage(305, 10);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_MultiWin_100_times);
         }
 
-        hNetworkMessage.getInstance.JniMessage(305, 11, hDataManager.getInstance.iMultiPlayWinCount);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_ACHIEVEMENT_RECORD, (int)ACHIEVE_KIND.achievement_MultiWin_1000_times, hDataManager.getInstance.iMultiPlayWinCount);
     }
 
 
@@ -1770,7 +1770,7 @@ public class StageSelectManager : MonoBehaviour
         // This sends the same 123 message that QuitPopupNo sends. The extra-games scene, build
         // index 2, loads only when MoreManager allows it. Otherwise the request goes to the native
         // side as 115.
-        hNetworkMessage.getInstance.JniMessage(123, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_HIDEMIDAD, 0, 0);
 
         if (hDataManager.getInstance.bIsSound == true)
         {
@@ -1779,11 +1779,11 @@ public class StageSelectManager : MonoBehaviour
         }
         if (MoreManager.Instance.isMoreViewOk())
         {
-            SceneManager.LoadScene(2);
+            SceneManager.LoadScene((int)SCENENUM.Scene_MoreGames);
         }
         else
         {
-            hNetworkMessage.getInstance.JniMessage(115, 0);
+            hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_GVELROVOLINK, 0);
         }
     }
 
@@ -1794,7 +1794,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(112, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_SHARE_LINK, 0, 0);
     }
 
     public void ReviewButton()
@@ -1804,7 +1804,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(106, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_REVIEW, 0, 0);
     }
 
     public void HelpButton()
@@ -1814,7 +1814,7 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        hNetworkMessage.getInstance.JniMessage(111, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_HELP_LINK, 0, 0);
     }
     public void GdprButton()
     {
@@ -1834,7 +1834,7 @@ public class StageSelectManager : MonoBehaviour
         }
 
         // The player's short UUID is sent with 116 for the mailbox reward request.
-        hNetworkMessage.getInstance.JniMessageStr(116, hDataManager.getInstance.shortUUID);
+        hNetworkMessage.getInstance.JniMessageStr((int)MSG_KIND.MSG_REWARD, hDataManager.getInstance.shortUUID);
     }
     //////////////////////////////////OptionMenu Call//////////////////////////////////
 
@@ -1874,11 +1874,11 @@ public class StageSelectManager : MonoBehaviour
             if (hDataManager.getInstance.iMultiTotalCount > 3)
             {
                 hDataManager.getInstance.bIsAI = false;
-                hNetworkMessage.getInstance.JniMessage(109, WinCountPercent, hDataManager.getInstance.iBallNumUP);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIGAME, WinCountPercent, hDataManager.getInstance.iBallNumUP);
             }
             else
             {
-                hNetworkMessage.getInstance.JniMessage(126, 0, 0);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIAIMODE, 0, 0);
             }
         }
         else
@@ -1920,11 +1920,11 @@ public class StageSelectManager : MonoBehaviour
             if (hDataManager.getInstance.iMultiTotalCount > 3)
             {
 
-                hNetworkMessage.getInstance.JniMessage(109, WinCountPercent, hDataManager.getInstance.iBallNumUP);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIGAME, WinCountPercent, hDataManager.getInstance.iBallNumUP);
             }
             else
             {
-                hNetworkMessage.getInstance.JniMessage(126, 0, 0);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIAIMODE, 0, 0);
             }
         }
         else
@@ -1965,11 +1965,11 @@ public class StageSelectManager : MonoBehaviour
             if (hDataManager.getInstance.iMultiTotalCount > 3)
             {
 
-                hNetworkMessage.getInstance.JniMessage(109, WinCountPercent, hDataManager.getInstance.iBallNumUP);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIGAME, WinCountPercent, hDataManager.getInstance.iBallNumUP);
             }
             else
             {
-                hNetworkMessage.getInstance.JniMessage(126, 0, 0);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIAIMODE, 0, 0);
             }
         }
         else
@@ -2010,11 +2010,11 @@ public class StageSelectManager : MonoBehaviour
             if (hDataManager.getInstance.iMultiTotalCount > 3)
             {
 
-                hNetworkMessage.getInstance.JniMessage(109, WinCountPercent, hDataManager.getInstance.iBallNumUP);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIGAME, WinCountPercent, hDataManager.getInstance.iBallNumUP);
             }
             else
             {
-                hNetworkMessage.getInstance.JniMessage(126, 0, 0);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIAIMODE, 0, 0);
             }
         }
         else
@@ -2055,11 +2055,11 @@ public class StageSelectManager : MonoBehaviour
             if (hDataManager.getInstance.iMultiTotalCount > 3)
             {
 
-                hNetworkMessage.getInstance.JniMessage(109, WinCountPercent, hDataManager.getInstance.iBallNumUP);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIGAME, WinCountPercent, hDataManager.getInstance.iBallNumUP);
             }
             else
             {
-                hNetworkMessage.getInstance.JniMessage(126, 0, 0);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIAIMODE, 0, 0);
             }
         }
         else
@@ -2100,11 +2100,11 @@ public class StageSelectManager : MonoBehaviour
             if (hDataManager.getInstance.iMultiTotalCount > 3)
             {
 
-                hNetworkMessage.getInstance.JniMessage(109, WinCountPercent, hDataManager.getInstance.iBallNumUP);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIGAME, WinCountPercent, hDataManager.getInstance.iBallNumUP);
             }
             else
             {
-                hNetworkMessage.getInstance.JniMessage(126, 0, 0);
+                hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTIAIMODE, 0, 0);
             }
         }
         else
@@ -2128,7 +2128,7 @@ public class StageSelectManager : MonoBehaviour
         _multiRewardBox.GetComponent<MultiWaitingRewardText>().TextSet();
 
         // Opening the waiting room passes the rim size and bonus levels on with message 504.
-        hNetworkMessage.getInstance.JniMessage(504, hDataManager.getInstance.iRimSizeUP, hDataManager.getInstance.iBonusCoinUP);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_UPGRADE, hDataManager.getInstance.iRimSizeUP, hDataManager.getInstance.iBonusCoinUP);
     }
     public void MultiCancelBt()
     {
@@ -2139,7 +2139,7 @@ public class StageSelectManager : MonoBehaviour
         }
         _MultiWaitingPanel.gameObject.SetActive(false);
         // Cancel hides the waiting room and tells the native side with 503.
-        hNetworkMessage.getInstance.JniMessage(503, 0, 0);
+        hNetworkMessage.getInstance.JniMessage((int)MSG_KIND.MSG_MULTICANCEL, 0, 0);
     }
     void BallNumCheck()
     {

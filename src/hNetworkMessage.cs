@@ -35,7 +35,7 @@ public class hNetworkMessage : MonoBehaviour
         DontDestroyOnLoad(gameObject);
 
         string str = Application.persistentDataPath;
-        JniMessageStr(118, str);
+        JniMessageStr((int)MSG_KIND.MSG_GETMYPATH, str);
     }
 
 	public void CreateObject(){
@@ -518,7 +518,7 @@ public class hNetworkMessage : MonoBehaviour
             Time.timeScale = 1.0f;
 
             hDataManager.getInstance.bRecvReMatch = true;
-            SceneManager.LoadScene(5);
+            SceneManager.LoadScene((int)SCENENUM.Scene_Multi);
         }
         else//아니라면 iOS처럼 액션 처리
         {
