@@ -138,11 +138,11 @@ public class StageSelectManager : MonoBehaviour
 
         CurrentSelectChallenge = 0;
 
-        DateTime getToday = System.DateTime.Now;
+        DateTime today = System.DateTime.Now;
 
         // Day, month and year are each compared with the last claim. Any difference, including a
         // clock set backwards, shows the daily reward panel.
-        if (getToday.Day != hDataManager.getInstance.iRecentDay || getToday.Month != hDataManager.getInstance.iRecentMonth || getToday.Year != hDataManager.getInstance.iRecentYear)
+        if (today.Day != hDataManager.getInstance.iRecentDay || today.Month != hDataManager.getInstance.iRecentMonth || today.Year != hDataManager.getInstance.iRecentYear)
         {
             _EveryDayPanel.SetActive(true);
         }
@@ -227,12 +227,12 @@ public class StageSelectManager : MonoBehaviour
         {
             // Back closes every popup that is open. The quit popup appears only when nothing was
             // open, so one press never both closes a popup and asks to quit.
-            bool boolBuffer = false;
+            bool anyPopupClosed = false;
             // FindObjectOfType returns only active objects, so a non-null result means the gift
             // panel is open.
             if (FindObjectOfType<RewardGiftpanel>() != null)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
 
                 FindObjectOfType<RewardGiftpanel>().gameObject.SetActive(false);
             }
@@ -240,68 +240,66 @@ public class StageSelectManager : MonoBehaviour
             // nothing while the popup is inactive.
             if (CrossPopup.activeSelf == true)
             {
-                boolBuffer = true;
-                CrossPopup CrossPopupTmp = FindObjectOfType<CrossPopup>();
-                CrossPopupTmp.ClosePopup();
+                anyPopupClosed = true;
+                FindObjectOfType<CrossPopup>().ClosePopup();
             }
             if (_shopBlackPanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 ShopClose();
             }
             if (_QuitPopupPanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 QuitPopupNo();
             }
             if (_GoogleSlidePanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 GoogleSlideDisAppear();
             }
             if (_OptionSlidePanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 OptionSlideDisAppear();
             }
             if (_MultiWaitingPanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 MultiCancelBt();
             }
             if (_EveryDayPanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 EveryDayOkBt();
             }
             if (ChallengePopupPanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 CloseChallengePopup();
             }
             if (_ReviewPanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 ReviewPopupNo();
             }
             if (_GoShopPanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 GoShopNoBt();
             }
             // The gift panel counts as open even when its inner popup is hidden. That keeps Back
             // from opening the quit popup over it.
             if (_GiftRecvpanel.activeSelf == true)
             {
-                boolBuffer = true;
+                anyPopupClosed = true;
                 if (_GiftRecvPopup.activeSelf == true)
                 {
-                    GiftAndEventTimer GiftAndEventTimerTmp = FindObjectOfType<GiftAndEventTimer>();
-                    GiftAndEventTimerTmp.GiftPopupOk();
+                    FindObjectOfType<GiftAndEventTimer>().GiftPopupOk();
                 }
             }
 
-            if (boolBuffer == false)
+            if (anyPopupClosed == false)
             {
                 QuitPopupAppear();
             }
@@ -814,8 +812,7 @@ public class StageSelectManager : MonoBehaviour
 
         if (CrossPopup.activeSelf == true)
         {
-            CrossPopup CrossPopupTmp = FindObjectOfType<CrossPopup>();
-            CrossPopupTmp.ClosePopup();
+            FindObjectOfType<CrossPopup>().ClosePopup();
         }
 
         if (_shopBlackPanel.activeSelf == true)
@@ -857,8 +854,7 @@ public class StageSelectManager : MonoBehaviour
         {
             if (_GiftRecvPopup.activeSelf == true)
             {
-                GiftAndEventTimer GiftAndEventTimerTmp = FindObjectOfType<GiftAndEventTimer>();
-                GiftAndEventTimerTmp.GiftPopupOk();
+                FindObjectOfType<GiftAndEventTimer>().GiftPopupOk();
             }
         }
             // Prices are refreshed on every open, so they reflect upgrades bought elsewhere.
@@ -903,21 +899,21 @@ public class StageSelectManager : MonoBehaviour
         // other tabs. ShopCoinTap and ShopUpgradeTap keep the same pattern.
         DiaTapbt.GetComponent<Image>().sprite = DiaTapImg2;
         DiaTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp = DiaTapbt.GetComponent<Transform>().localPosition;
-        tmp.y = 434;
-        DiaTapbt.GetComponent<Transform>().localPosition = tmp;
+        Vector3 diaTabPos = DiaTapbt.GetComponent<Transform>().localPosition;
+        diaTabPos.y = 434;
+        DiaTapbt.GetComponent<Transform>().localPosition = diaTabPos;
 
         CoinTapbt.GetComponent<Image>().sprite = CoinTapImg1;
         CoinTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp2 = CoinTapbt.GetComponent<Transform>().localPosition;
-        tmp2.y = 430;
-        CoinTapbt.GetComponent<Transform>().localPosition = tmp2;
+        Vector3 coinTabPos = CoinTapbt.GetComponent<Transform>().localPosition;
+        coinTabPos.y = 430;
+        CoinTapbt.GetComponent<Transform>().localPosition = coinTabPos;
 
         UpTapbt.GetComponent<Image>().sprite = UpTapImg1;
         UpTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp3 = UpTapbt.GetComponent<Transform>().localPosition;
-        tmp3.y = 430;
-        UpTapbt.GetComponent<Transform>().localPosition = tmp3;
+        Vector3 upTabPos = UpTapbt.GetComponent<Transform>().localPosition;
+        upTabPos.y = 430;
+        UpTapbt.GetComponent<Transform>().localPosition = upTabPos;
     }
     public void ShopCoinTap()
     {
@@ -931,21 +927,21 @@ public class StageSelectManager : MonoBehaviour
         _shopUpgradeTap.gameObject.SetActive(false);
         DiaTapbt.GetComponent<Image>().sprite = DiaTapImg1;
         DiaTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp = DiaTapbt.GetComponent<Transform>().localPosition;
-        tmp.y = 430;
-        DiaTapbt.GetComponent<Transform>().localPosition = tmp;
+        Vector3 diaTabPos = DiaTapbt.GetComponent<Transform>().localPosition;
+        diaTabPos.y = 430;
+        DiaTapbt.GetComponent<Transform>().localPosition = diaTabPos;
 
         CoinTapbt.GetComponent<Image>().sprite = CoinTapImg2;
         CoinTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp2 = CoinTapbt.GetComponent<Transform>().localPosition;
-        tmp2.y = 434;
-        CoinTapbt.GetComponent<Transform>().localPosition = tmp2;
+        Vector3 coinTabPos = CoinTapbt.GetComponent<Transform>().localPosition;
+        coinTabPos.y = 434;
+        CoinTapbt.GetComponent<Transform>().localPosition = coinTabPos;
 
         UpTapbt.GetComponent<Image>().sprite = UpTapImg1;
         UpTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp3 = UpTapbt.GetComponent<Transform>().localPosition;
-        tmp3.y = 430;
-        UpTapbt.GetComponent<Transform>().localPosition = tmp3;
+        Vector3 upTabPos = UpTapbt.GetComponent<Transform>().localPosition;
+        upTabPos.y = 430;
+        UpTapbt.GetComponent<Transform>().localPosition = upTabPos;
     }
     public void ShopUpgradeTap()
     {
@@ -959,21 +955,21 @@ public class StageSelectManager : MonoBehaviour
         _shopUpgradeTap.gameObject.SetActive(true);
         DiaTapbt.GetComponent<Image>().sprite = DiaTapImg1;
         DiaTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp = DiaTapbt.GetComponent<Transform>().localPosition;
-        tmp.y = 430;
-        DiaTapbt.GetComponent<Transform>().localPosition = tmp;
+        Vector3 diaTabPos = DiaTapbt.GetComponent<Transform>().localPosition;
+        diaTabPos.y = 430;
+        DiaTapbt.GetComponent<Transform>().localPosition = diaTabPos;
 
         CoinTapbt.GetComponent<Image>().sprite = CoinTapImg1;
         CoinTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp2 = CoinTapbt.GetComponent<Transform>().localPosition;
-        tmp2.y = 430;
-        CoinTapbt.GetComponent<Transform>().localPosition = tmp2;
+        Vector3 coinTabPos = CoinTapbt.GetComponent<Transform>().localPosition;
+        coinTabPos.y = 430;
+        CoinTapbt.GetComponent<Transform>().localPosition = coinTabPos;
 
         UpTapbt.GetComponent<Image>().sprite = UpTapImg2;
         UpTapbt.GetComponent<Image>().SetNativeSize();
-        Vector3 tmp3 = UpTapbt.GetComponent<Transform>().localPosition;
-        tmp3.y = 434;
-        UpTapbt.GetComponent<Transform>().localPosition = tmp3;
+        Vector3 upTabPos = UpTapbt.GetComponent<Transform>().localPosition;
+        upTabPos.y = 434;
+        UpTapbt.GetComponent<Transform>().localPosition = upTabPos;
     }
     public void BuyDia_1()
     {
@@ -1488,68 +1484,66 @@ public class StageSelectManager : MonoBehaviour
             _Audio.clip = buttonSound;
             _Audio.Play();
         }
-        bool boolBuffer = false;
+        bool anyPopupClosed = false;
         if (FindObjectOfType<RewardGiftpanel>() != null)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
 
             FindObjectOfType<RewardGiftpanel>().gameObject.SetActive(false);
         }
         if (CrossPopup.activeSelf == true)
         {
-            boolBuffer = true;
-            CrossPopup CrossPopupTmp = FindObjectOfType<CrossPopup>();
-            CrossPopupTmp.ClosePopup();
+            anyPopupClosed = true;
+            FindObjectOfType<CrossPopup>().ClosePopup();
         }
         if (_shopBlackPanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             ShopClose();
         }
         if (_QuitPopupPanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             QuitPopupNo();
         }
         // An already open slide is closed first and then opened again by the calls below.
         if (_GoogleSlidePanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             GoogleSlideDisAppear();
         }
 
         if (_MultiWaitingPanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             MultiCancelBt();
         }
         if (_EveryDayPanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             EveryDayOkBt();
         }
         if (ChallengePopupPanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             CloseChallengePopup();
         }
         if (_ReviewPanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             ReviewPopupNo();
         }
         if (_GoShopPanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             GoShopNoBt();
         }
         if (_GiftRecvpanel.activeSelf == true)
         {
-            boolBuffer = true;
+            anyPopupClosed = true;
             if (_GiftRecvPopup.activeSelf == true)
             {
-                GiftAndEventTimer GiftAndEventTimerTmp = FindObjectOfType<GiftAndEventTimer>();
-                GiftAndEventTimerTmp.GiftPopupOk();
+                FindObjectOfType<GiftAndEventTimer>().GiftPopupOk();
             }
         }
         
@@ -1598,8 +1592,7 @@ public class StageSelectManager : MonoBehaviour
         }
         if (CrossPopup.activeSelf == true)
         {
-            CrossPopup CrossPopupTmp = FindObjectOfType<CrossPopup>();
-            CrossPopupTmp.ClosePopup();
+            FindObjectOfType<CrossPopup>().ClosePopup();
         }
         if (_shopBlackPanel.activeSelf == true)
         {
@@ -1638,8 +1631,7 @@ public class StageSelectManager : MonoBehaviour
         {
             if (_GiftRecvPopup.activeSelf == true)
             {
-                GiftAndEventTimer GiftAndEventTimerTmp = FindObjectOfType<GiftAndEventTimer>();
-                GiftAndEventTimerTmp.GiftPopupOk();
+                FindObjectOfType<GiftAndEventTimer>().GiftPopupOk();
             }
         }
 
@@ -2230,7 +2222,7 @@ public class StageSelectManager : MonoBehaviour
         }
 
 
-        DateTime getToday = System.DateTime.Now;
+        DateTime today = System.DateTime.Now;
 
         // The daily reward cycles through days 1 to 7. Day 7 pays 300 diamonds and sets the
         // counter to 0, and the increment below then brings it to 1. For example, 7 becomes 0 and
@@ -2265,9 +2257,9 @@ public class StageSelectManager : MonoBehaviour
 
         // Storing today's date here is what stops Start from showing the daily panel again until
         // the local date changes.
-        hDataManager.getInstance.iRecentDay = getToday.Day;
-        hDataManager.getInstance.iRecentMonth = getToday.Month;
-        hDataManager.getInstance.iRecentYear = getToday.Year;
+        hDataManager.getInstance.iRecentDay = today.Day;
+        hDataManager.getInstance.iRecentMonth = today.Month;
+        hDataManager.getInstance.iRecentYear = today.Year;
 
         hDataManager.getInstance.iEveryDay = hDataManager.getInstance.iEveryDay + 1;
 
