@@ -92,8 +92,7 @@ public class ResultPanel_m : MonoBehaviour {
         oppNationFlag.GetComponent<Image>().sprite = sp;
 
         oppName.GetComponent<Text>().text = hDataManager.getInstance.sOppName;
-        string tempString = hDataManager.getInstance.iEnemyScore.ToString();
-        oppScore.GetComponent<Text>().text = tempString;
+        oppScore.GetComponent<Text>().text = hDataManager.getInstance.iEnemyScore.ToString();
         // Ball and rim levels run from 0 to 3, with 3 shown as the max icon. Other values keep
         // whatever sprite is already there.
         switch (hDataManager.getInstance.iOppBallUp) {
@@ -605,9 +604,9 @@ public class ResultPanel_m : MonoBehaviour {
 
         // Integer truncation after the float division. For example, 2 wins of 3 gives 66.67, shown
         // as 66%. 0 of 1 gives 0%.
-        int tempInt = (int)((((float)hDataManager.getInstance.iMultiPlayWinCount) / ((float)hDataManager.getInstance.iMultiTotalCount))*100);
+        int myWinRatePercent = (int)((((float)hDataManager.getInstance.iMultiPlayWinCount) / ((float)hDataManager.getInstance.iMultiTotalCount))*100);
 
-        myWinRate.GetComponent<Text>().text = tempInt + "%";
+        myWinRate.GetComponent<Text>().text = myWinRatePercent + "%";
     }
 
     /// <summary>

@@ -23,8 +23,8 @@ public class SearchMove : MonoBehaviour {
 	/// <summary>
 	/// true stops the circling and false resumes it.
 	/// </summary>
-	public void SearchingEnd(bool searching){
-		bIsSearchingEnd = searching;
+	public void SearchingEnd(bool isEnded){
+		bIsSearchingEnd = isEnded;
 	}
 
 	public void SearcingRotate()
@@ -33,11 +33,11 @@ public class SearchMove : MonoBehaviour {
 
 		EndPos.x = Mathf.Cos (fRotateAngle);
 		EndPos.y = Mathf.Sin (fRotateAngle);
-		Vector3 fDist = new Vector3 (-EndPos.x, EndPos.y, 0);
+		Vector3 step = new Vector3 (-EndPos.x, EndPos.y, 0);
 
 		// The unit step is per frame and not scaled by time. The angle gains 4 rad/s, so the
 		// radius is about 1/(4·deltaTime), roughly 15 at 60 fps.
-		transform.localPosition += fDist;
+		transform.localPosition += step;
 		fRotateAngle += 0.1f * Time.deltaTime * 40.0f;
 	}
 
