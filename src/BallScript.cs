@@ -230,7 +230,7 @@ public class BallScript : MonoBehaviour
                 {
                     this.touchingBallMove(pos);
 
-                    bool counterCheck = false;
+                    bool historyFull = false;
 
                     // Fills the first empty slot with this frame's touch delta; once all 10 are
                     // full, the loop flags overflow instead.
@@ -245,11 +245,11 @@ public class BallScript : MonoBehaviour
                         }
                         if (i == 9)
                         {
-                            counterCheck = true;
+                            historyFull = true;
                         }
                     }
 
-                    if (counterCheck)
+                    if (historyFull)
                     {
 
                         // When full, shift everything down one slot, dropping the oldest, and put
@@ -423,8 +423,7 @@ public class BallScript : MonoBehaviour
                     // throws.
                     if (rim == null)
                     {
-                        RimMove_m rim_m = FindObjectOfType<RimMove_m>();
-                        rim_m.gameObject.GetComponent<AudioSource>().Play();
+                        FindObjectOfType<RimMove_m>().gameObject.GetComponent<AudioSource>().Play();
                     }
                     else
                     {

@@ -11,8 +11,7 @@ public class BallsManager : MonoBehaviour
 		// result is cached.
 		get{
 			if(_instance == null)
-				_instance = FindObjectOfType<BallsManager>() as
-					BallsManager;
+				_instance = FindObjectOfType<BallsManager>();
 			if(_instance == null)
 			{
 				_instance = 

@@ -78,8 +78,7 @@ public class GoalInCheck : MonoBehaviour
         Score += addScore;
         hDataManager.getInstance.iGoalCount++; // 골 카운트
         // Throws if no ScoreView is in the scene.
-        ScoreView ts = FindObjectOfType<ScoreView>();
-        ts.BroadcastMessage("ScoreReText");
+        FindObjectOfType<ScoreView>().BroadcastMessage("ScoreReText");
 
         int stageKind = hDataManager.getInstance.iStageKind; // 스테이지 종류
 

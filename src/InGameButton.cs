@@ -103,11 +103,11 @@ public class InGameButton : MonoBehaviour {
 		}
 
 		if(hDataManager.getInstance.bIsSound== true){
-			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundon") as Sprite;
+			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundon");
 			SoundManager.PlayBGM(FindObjectOfType<IngameBgm>().GetComponent<AudioSource>().clip);
 		}
 		else{
-			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundoff") as Sprite;
+			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundoff");
 		}
 	}
 	void Update() {
@@ -142,8 +142,7 @@ public class InGameButton : MonoBehaviour {
 					} else {
 						if (failResult.activeSelf == true) {
 							if (continueObj.activeSelf == true) {
-								ContinueProgress _cp = FindObjectOfType<ContinueProgress> ().GetComponent<ContinueProgress> ();
-								_cp.ContinueCloseBt ();
+								FindObjectOfType<ContinueProgress> ().GetComponent<ContinueProgress> ().ContinueCloseBt ();
 							} else if (retryObj.activeSelf == true) {
 								ExitYes (true);
 							}
@@ -458,15 +457,15 @@ public class InGameButton : MonoBehaviour {
 		}
 
 		//속도조절
-		float spddd = hDataManager.getInstance.fRimSpeed;
-		if (spddd >= 0.8f) {
-			spddd = 0.8f;
+		float rimSpeed = hDataManager.getInstance.fRimSpeed;
+		if (rimSpeed >= 0.8f) {
+			rimSpeed = 0.8f;
 		} else {
 			// Rim speed grows 3% per cleared level and is capped at 0.8: from 0.4 it goes 0.412,
 			// 0.424, and reaches the cap after about 24 levels.
-			spddd *= 1.03f;
-			if(spddd >= 0.8f){
-				spddd = 0.8f;
+			rimSpeed *= 1.03f;
+			if(rimSpeed >= 0.8f){
+				rimSpeed = 0.8f;
 			}
 		}
 		
@@ -481,7 +480,7 @@ public class InGameButton : MonoBehaviour {
 				}
 			}
 		}
-		hDataManager.getInstance.fRimSpeed = spddd;
+		hDataManager.getInstance.fRimSpeed = rimSpeed;
 		StartCoroutine ("ReplaceSceneIngame");
 
 	}
@@ -773,15 +772,15 @@ public class InGameButton : MonoBehaviour {
 	public void onResumeCheck(string a){
 
 		//결과창 또는 포즈가 실행 중이면 작동되지 않는다.
-		bool isFirstCheck = false;
+		bool isResultOrPauseOpen = false;
 
 		// A return from the background only pauses a live round; a result screen or an open pause
 		// is left alone.
 		if (resultPanel.activeSelf == true || pausePanel.activeSelf == true) {
-			isFirstCheck = true;
+			isResultOrPauseOpen = true;
 		}
 
-		if (isFirstCheck == false) {
+		if (isResultOrPauseOpen == false) {
 			// timeScale 0 means some screen already froze the game, so pausing again would toggle
 			// the pause panel the wrong way.
 			if (Time.timeScale != 0) {
@@ -798,31 +797,31 @@ public class InGameButton : MonoBehaviour {
 			hDataManager.getInstance.bIsSound = false;
 			SoundManager.SetMute(true);
 			
-			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundoff") as Sprite;
+			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundoff");
 
 		}
 		else{
 			hDataManager.getInstance.bIsSound = true;
 			_ButtonSound.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Audio/1");
-			AudioClip bgmTempz = Resources.Load<AudioClip>("Audio/t1");
+			AudioClip bgmClip = Resources.Load<AudioClip>("Audio/t1");
 			// The BGM is chosen by stage kind; any other value falls back to the first track.
 			if(hDataManager.getInstance.iStageKind == 1){
-				bgmTempz = Resources.Load<AudioClip>("Audio/t1");
+				bgmClip = Resources.Load<AudioClip>("Audio/t1");
 			}else if(hDataManager.getInstance.iStageKind == 2){
-				bgmTempz = Resources.Load<AudioClip>("Audio/t2");
+				bgmClip = Resources.Load<AudioClip>("Audio/t2");
 			}else if(hDataManager.getInstance.iStageKind == 3){
-				bgmTempz = Resources.Load<AudioClip>("Audio/t3");
+				bgmClip = Resources.Load<AudioClip>("Audio/t3");
 			}else if(hDataManager.getInstance.iStageKind == 4){
-				bgmTempz = Resources.Load<AudioClip>("Audio/t4");
+				bgmClip = Resources.Load<AudioClip>("Audio/t4");
 			}else if(hDataManager.getInstance.iStageKind == 5){
-				bgmTempz = Resources.Load<AudioClip>("Audio/t5");
+				bgmClip = Resources.Load<AudioClip>("Audio/t5");
 			}else if(hDataManager.getInstance.iStageKind == 6){
-				bgmTempz = Resources.Load<AudioClip>("Audio/t6");
+				bgmClip = Resources.Load<AudioClip>("Audio/t6");
 			}
-			SoundManager.PlayBGM(bgmTempz);
+			SoundManager.PlayBGM(bgmClip);
 			SoundManager.SetMute(false);
 
-			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundon") as Sprite;
+			_SoundOnOffImg.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/4_sidemenu/side_bt_soundon");
 
 		}
 		

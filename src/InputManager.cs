@@ -36,8 +36,7 @@ public class InputManager : MonoBehaviour {
 
 	void Awake(){
 		// This replaces the global physics gravity for all rigidbodies.
-		Vector3 g = new Vector3(0,-60,0);
-		Physics.gravity = g;    
+		Physics.gravity = new Vector3(0,-60,0);    
 	}
 
 	//===================================================

@@ -8,7 +8,7 @@ public class ResultBonusCoin : MonoBehaviour {
 
      Text text;
 
-    int coinBonus;
+    int coinPerGoal;
     float BonusPercent;
 
     // Use this for initialization
@@ -21,22 +21,22 @@ public class ResultBonusCoin : MonoBehaviour {
         switch (hDataManager.getInstance.iStageKind)
         {
             case 1:
-                coinBonus = 2;
+                coinPerGoal = 2;
                 break;
             case 2:
-                coinBonus = 3;
+                coinPerGoal = 3;
                 break;
             case 3:
-                coinBonus = 4;
+                coinPerGoal = 4;
                 break;
             case 4:
-                coinBonus = 5;
+                coinPerGoal = 5;
                 break;
             case 5:
-                coinBonus = 7;
+                coinPerGoal = 7;
                 break;
             case 6:
-                coinBonus = 10;
+                coinPerGoal = 10;
                 break;
 
         }
@@ -70,6 +70,6 @@ public class ResultBonusCoin : MonoBehaviour {
 	void Update () {
         // Truncated toward zero, e.g. 12 goals at stage 6 with 15%: 12*10*0.15 = 18; 3 goals at
         // stage 1 with 5% gives 0.3, shown as "+ 0".
-        text.text = "+ " + ((int)(hDataManager.getInstance.iGoalCount * coinBonus * BonusPercent)).ToString();
+        text.text = "+ " + ((int)(hDataManager.getInstance.iGoalCount * coinPerGoal * BonusPercent)).ToString();
     }
 }

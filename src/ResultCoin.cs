@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class ResultCoin : MonoBehaviour {
 
     Text text;
-    int coinBonus;
+    int coinPerGoal;
 
     // Use this for initialization
 
@@ -19,22 +19,22 @@ public class ResultCoin : MonoBehaviour {
         switch (hDataManager.getInstance.iStageKind)
         {
             case 1:
-                coinBonus = 2;
+                coinPerGoal = 2;
                 break;
             case 2:
-                coinBonus = 3;
+                coinPerGoal = 3;
                 break;
             case 3:
-                coinBonus = 4;
+                coinPerGoal = 4;
                 break;
             case 4:
-                coinBonus = 5;
+                coinPerGoal = 5;
                 break;
             case 5:
-                coinBonus = 7;
+                coinPerGoal = 7;
                 break;
             case 6:
-                coinBonus = 10;
+                coinPerGoal = 10;
                 break;
         }
 
@@ -43,6 +43,6 @@ public class ResultCoin : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Recomputed every frame so it follows the goal count, e.g. 12 goals at stage 3 shows 48.
-        text.text = (hDataManager.getInstance.iGoalCount * coinBonus).ToString();
+        text.text = (hDataManager.getInstance.iGoalCount * coinPerGoal).ToString();
     }
 }
