@@ -558,8 +558,7 @@ public class hDataManager : MonoBehaviour {
 			bIsAgree            = bool.Parse (data.SelectSingleNode ("isAgree").InnerText);
 			uuid                = data.SelectSingleNode ("uuid").InnerText;
 
-			string uuid_temp = uuid;
-			string[] uuid_arr = uuid_temp.Split('-');
+			string[] uuid_arr = uuid.Split('-');
 			if(uuid_arr.Length > 4 && uuid_arr[4] != null)
 				shortUUID = uuid_arr[4];
 
@@ -584,20 +583,20 @@ public class hDataManager : MonoBehaviour {
 				// Both times are counted in seconds from the start of the month, so receiving
 				// yesterday still compares correctly. Example: received on day 5 at 10:00:00 gives
 				// (5*24+10)*3600 = 468000. Now, day 5 at 10:04:30, gives 468270.
-				int temp_pos = (iGiftRecv_Day * 24 + iGiftRecv_hour) * 3600 + iGiftRecv_min * 60 + iGiftRecv_sec;
-				int temp_now = (DateTime.Now.Day* 24 + DateTime.Now.Hour) * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second;
+				int recvSeconds = (iGiftRecv_Day * 24 + iGiftRecv_hour) * 3600 + iGiftRecv_min * 60 + iGiftRecv_sec;
+				int nowSeconds = (DateTime.Now.Day* 24 + DateTime.Now.Hour) * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second;
 				// 600 seconds is the 10-minute gift wait. Once it has passed, the gift is ready.
-				if (temp_pos + 600 <= temp_now) {
+				if (recvSeconds + 600 <= nowSeconds) {
 					bIsGiftTime = true;
 					iGiftTime_min = 10;
 					iGiftTime_sec = 0;
 				} else {
 					// Seconds since the gift was received, not seconds remaining. With the example
 					// above this is 270, which gives 4 min 30 sec.
-					int iTempLeft = temp_now - temp_pos;
+					int iElapsedSec = nowSeconds - recvSeconds;
 					bIsGiftTime = false;
-					iGiftTime_min = iTempLeft / 60;
-					iGiftTime_sec = iTempLeft % 60;
+					iGiftTime_min = iElapsedSec / 60;
+					iGiftTime_sec = iElapsedSec % 60;
 				}
 			}
 
@@ -673,18 +672,18 @@ public class hDataManager : MonoBehaviour {
 
 	//1,234,567 단위 쉼표 찍어주는 함수
 	public string MakeCommaNum(int num){
-		string temp = num.ToString ();
+		string digits = num.ToString ();
 		string final_str = null;
 		string reverse_str = null;
 		int cnt = 0;
-		for (int i=temp.Length-1; i>-1; i--) {
+		for (int i=digits.Length-1; i>-1; i--) {
 			if (cnt < 3) {
 				cnt++;
-				reverse_str += temp [i];
+				reverse_str += digits [i];
 			} else {
 				cnt = 1;
 				reverse_str +=  ",";
-				reverse_str += temp [i];
+				reverse_str += digits [i];
 			}
 		}
 		for (int i=reverse_str.Length-1; i>-1; i--) {
@@ -699,13 +698,12 @@ public class hDataManager : MonoBehaviour {
 	/// empty string returns null.
 	/// </summary>
 	public string RemoveCommaNum(string commaNum){
-		string str = commaNum;
 		string final_num = null;
-		for (int i = 0; i < str.Length; i++) {
-			if (str [i].Equals (',')) {
+		for (int i = 0; i < commaNum.Length; i++) {
+			if (commaNum [i].Equals (',')) {
 				continue;
 			}
-			final_num += str [i];
+			final_num += commaNum [i];
 				
 		}
 		return final_num;
@@ -737,13 +735,13 @@ public class hDataManager : MonoBehaviour {
 			// the event.
 			int iEventProbability = UnityEngine.Random.Range(1,11);
 			if (iEventProbability < 4) {
-				DateTime dt_temp = DateTime.Now.AddMinutes (30);
-				getInstance.iEventEnd_Year        = dt_temp.Year;
-				getInstance.iEventEnd_Month       = dt_temp.Month;
-				getInstance.iEventEnd_Day         = dt_temp.Day;
-				getInstance.iEventEnd_hour        = dt_temp.Hour;
-				getInstance.iEventEnd_min         = dt_temp.Minute;
-				getInstance.iEventEnd_sec         = dt_temp.Second;
+				DateTime eventEnd = DateTime.Now.AddMinutes (30);
+				getInstance.iEventEnd_Year        = eventEnd.Year;
+				getInstance.iEventEnd_Month       = eventEnd.Month;
+				getInstance.iEventEnd_Day         = eventEnd.Day;
+				getInstance.iEventEnd_hour        = eventEnd.Hour;
+				getInstance.iEventEnd_min         = eventEnd.Minute;
+				getInstance.iEventEnd_sec         = eventEnd.Second;
 				bIsEventTime = true;
 				// Saved right away so that restarting within the 30 minutes keeps the same window
 				// instead of rolling again.

@@ -34,8 +34,7 @@ public class hNetworkMessage : MonoBehaviour
 		_instance = this;
         DontDestroyOnLoad(gameObject);
 
-        string str = Application.persistentDataPath;
-        JniMessageStr((int)MSG_KIND.MSG_GETMYPATH, str);
+        JniMessageStr((int)MSG_KIND.MSG_GETMYPATH, Application.persistentDataPath);
     }
 
 	public void CreateObject(){
@@ -92,24 +91,23 @@ public class hNetworkMessage : MonoBehaviour
 
     public void NativeNationAndLanguage(string data)
     {
-        string str = data;
         string strNation = string.Empty;
         string strLanguageCode = string.Empty;
 
         int cnt = 0;
-        for(int i=0; i<str.Length; i++)
+        for(int i=0; i<data.Length; i++)
         {
-            if (str[i] == '|')
+            if (data[i] == '|')
             {
                 cnt++;
             }
             else if (cnt == 0)
             {
-                strNation += str[i];
+                strNation += data[i];
             }
             else if (cnt == 1)
             {
-                strLanguageCode += str[i];
+                strLanguageCode += data[i];
             }
         }
 
@@ -133,8 +131,7 @@ public class hNetworkMessage : MonoBehaviour
         AndroidJavaClass _ajcDll = new AndroidJavaClass("com.velrovo.basketball.Basketballking");
         hDataManager.getInstance.uuid = _ajcDll.CallStatic<string>("getDeviceUuid");
 
-        string temp = hDataManager.getInstance.uuid;
-        string[] split = temp.Split('-');
+        string[] split = hDataManager.getInstance.uuid.Split('-');
         hDataManager.getInstance.shortUUID = split[4];
     }
 
@@ -142,8 +139,7 @@ public class hNetworkMessage : MonoBehaviour
     {
         hDataManager.getInstance.uuid = uuid;
 
-        string temp = hDataManager.getInstance.uuid;
-        string[] split = temp.Split('-');
+        string[] split = hDataManager.getInstance.uuid.Split('-');
         hDataManager.getInstance.shortUUID = split[4];
 
         hDataManager.getInstance.SaveData();
@@ -157,9 +153,7 @@ public class hNetworkMessage : MonoBehaviour
         {
             hDataManager.getInstance.iUUIDRewardDiaNum = rewardDia;
 
-            StageSelectManager StageSelectManager = FindObjectOfType<StageSelectManager>();
-
-            StageSelectManager.rewardPanel.SetActive(true);
+            FindObjectOfType<StageSelectManager>().rewardPanel.SetActive(true);
         }
         else
         {
@@ -229,8 +223,7 @@ public class hNetworkMessage : MonoBehaviour
         hDataManager.getInstance.sOppNation = Nation;
 
         hDataManager.getInstance.bIsOppNationRecv = true;
-        MultiWaitingPanel mMultiWaitingPanel = FindObjectOfType<MultiWaitingPanel>();
-        mMultiWaitingPanel.activeChange(false);
+        FindObjectOfType<MultiWaitingPanel>().activeChange(false);
     }
 
     public void OppIcon(string data)
@@ -259,7 +252,7 @@ public class hNetworkMessage : MonoBehaviour
 
     public void NativeMultiMsg(string data)
     {
-        int msgKind = 0;
+        int separatorIndex = 0;
         string str1 = null;
         string str2 = null;
 
@@ -267,19 +260,19 @@ public class hNetworkMessage : MonoBehaviour
         {
             if( data[i] == '|')
             {
-                msgKind = i;
+                separatorIndex = i;
                 break;
             }
         }
 
         
 
-        for (int i = 0 ; i < msgKind ; i++ )
+        for (int i = 0 ; i < separatorIndex ; i++ )
         {
             str1 += data[i];
         }
 
-        for (int i = msgKind + 1 ; i < data.Length ; i++)
+        for (int i = separatorIndex + 1 ; i < data.Length ; i++)
         {
             str2 += data[i];
         }
@@ -419,8 +412,7 @@ public class hNetworkMessage : MonoBehaviour
         int rand = UnityEngine.Random.Range(0, AIName.Length);
         hDataManager.getInstance.sOppName = AIName[rand];
 
-        MultiWaitingPanel _MultiWaitingPanel = FindObjectOfType<MultiWaitingPanel>();
-        _MultiWaitingPanel.activeChange(false);
+        FindObjectOfType<MultiWaitingPanel>().activeChange(false);
 
         hDataManager.getInstance.bIsOppNationRecv = true;
 
@@ -526,8 +518,7 @@ public class hNetworkMessage : MonoBehaviour
 
             hDataManager.getInstance.bRecvReMatch = true;
 
-            ReTryBt_m  _ReTryBt_m = FindObjectOfType<ReTryBt_m>();
-            _ReTryBt_m.RecvRematch = true;
+            FindObjectOfType<ReTryBt_m>().RecvRematch = true;
         }
     }
 
