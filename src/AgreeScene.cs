@@ -44,7 +44,6 @@ public class AgreeScene : MonoBehaviour
             {
                 hDataManager.getInstance.bIsAgree = true;
                 hDataManager.getInstance.SaveData();
-                bool _tempFirst = hDataManager.getInstance.bIsFirst;
                 bool _tempViewtype = MoreManager.Instance.isMoreViewOk();
 
                 if (GdprManager.Instance.isGdprIpChecking)

@@ -105,11 +105,11 @@ public class CrossPopup : MonoBehaviour {
 	}
 
 	private Vector2 getReferenceResolution()	{
-		Vector2 getSize = UISafearea.scaledResolution;
-		if (getSize.Equals (Vector2.zero)) {
+		Vector2 scaledSize = UISafearea.scaledResolution;
+		if (scaledSize.Equals (Vector2.zero)) {
 			return new Vector2 (720f, 1280f);
 		} else {
-			return getSize;
+			return scaledSize;
 		}
 	}
 

@@ -29,7 +29,7 @@ public class GoogleSlide : MonoBehaviour {
         state = 0;
 		isMove = false;
 
-		Vector3 v = (Vector3)(_transform.anchoredPosition);
+		Vector3 v = _transform.anchoredPosition;
 		// Starts offscreen by 34% of the screen width, e.g. 367.2 units left at 1080 px, then
 		// slides in.
 		_transform.anchoredPosition = new Vector3 (v.x - (winSizeX * 0.34f ), v.y, v.z);
@@ -40,7 +40,7 @@ public class GoogleSlide : MonoBehaviour {
 	void Update () {
 	
 		if (state == 1) {
-			Vector3 v = (Vector3)(_transform.anchoredPosition);
+			Vector3 v = _transform.anchoredPosition;
 			// Scaling by deltaTime*60 gives 30 units per frame at 60 fps at any frame rate.
 			v.x += 30f * Time.deltaTime*60;
 			
@@ -56,7 +56,7 @@ public class GoogleSlide : MonoBehaviour {
 			}
 
 		} else if (state == -1) {
-			Vector3 v = (Vector3)(_transform.anchoredPosition);
+			Vector3 v = _transform.anchoredPosition;
 			v.x -= 50f * Time.deltaTime*60;
 
 			_transform.anchoredPosition = v; 

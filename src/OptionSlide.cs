@@ -35,7 +35,7 @@ public class OptionSlide : MonoBehaviour {
 		state = 0;
 		isMove = false;
 
-		Vector3 v = (Vector3)(_transform.anchoredPosition);
+		Vector3 v = _transform.anchoredPosition;
 		// Starts 34% of that value to the right, e.g. 122.4 units at 1440 px, before sliding in.
 		_transform.anchoredPosition = new Vector3 (v.x + (winSizeX * 0.34f), v.y, v.z);
 		SlideAppear ();
@@ -45,7 +45,7 @@ public class OptionSlide : MonoBehaviour {
 	void Update () {
 	
 		if (state == 1) {
-			Vector3 v = (Vector3)(_transform.anchoredPosition);
+			Vector3 v = _transform.anchoredPosition;
 			// Scaled by deltaTime*60, so each step is 50 units per frame at 60 fps.
 			v.x += 50f * Time.deltaTime*60;
 			
@@ -60,14 +60,13 @@ public class OptionSlide : MonoBehaviour {
 			}
 
 		} else if (state == -1) {
-			Vector3 v = (Vector3)(_transform.anchoredPosition);
+			Vector3 v = _transform.anchoredPosition;
 			v.x -= Time.deltaTime*60 * 30f;
 
 			_transform.anchoredPosition = v; 
 
 			if (_transform.anchoredPosition.x <= -(GetComponent<Image> ().sprite.rect.width / 2f)) {
 
-                float width = _transform.rect.width;
 
                 _transform.anchoredPosition = new Vector3 (-(GetComponent<Image> ().sprite.rect.width / 2f), _transform.anchoredPosition.y, 0);
 				state = 0;

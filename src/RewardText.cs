@@ -8,14 +8,14 @@ public class RewardText : MonoBehaviour
 	void Start ()
 	{
 		text = GetComponent<Text>();
-		string tempUUID = hDataManager.getInstance.uuid;
+		string uuid = hDataManager.getInstance.uuid;
 
 		// Shows the fifth dash-separated part of the uuid. A non-empty uuid with fewer than four
 		// dashes throws here.
-		if(tempUUID.Length > 1)
+		if(uuid.Length > 1)
 		{
-			string[] newUUID = tempUUID.Split('-');
-			text.text = newUUID[4];
+			string[] uuidParts = uuid.Split('-');
+			text.text = uuidParts[4];
 		}
 	}
 }
